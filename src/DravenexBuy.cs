@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DravenexBuy : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Pending is 0, so a default-initialised value reads as Pending.
+/// </summary>
+public enum FBAppRequestState
+{
+    Pending,
+    Deleted
+}

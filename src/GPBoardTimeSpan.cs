@@ -1,0 +1,9 @@
+/// <summary>
+/// Declared in reverse, but the values give TODAY 0, WEEK 1 and ALL_TIME 2.
+/// </summary>
+public enum GPBoardTimeSpan
+{
+    ALL_TIME = 2,
+    WEEK = 1,
+    TODAY = 0
+}

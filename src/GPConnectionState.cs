@@ -1,0 +1,10 @@
+/// <summary>
+/// Explicit values 0 to 3 in order; the default is STATE_UNCONFIGURED.
+/// </summary>
+public enum GPConnectionState
+{
+    STATE_UNCONFIGURED		= 0,
+    STATE_DISCONNECTED		= 1,
+    STATE_CONNECTING		= 2,
+    STATE_CONNECTED			= 3
+}
