@@ -26,11 +26,7 @@ public class DravenexUsingStore : MonoBehaviour {
     }
 
 
-    /// <summary>
-    /// Takes Component, not Collider, so it does not match Unity's OnTriggerEnter(Collider)
-    /// signature and Unity will not call it as a trigger message.
-    /// </summary>
-    void OnTriggerEnter(Component other) {
+    void OnTriggerEnter(Collider other) {
 		switch (other.gameObject.tag) {
 		case "MenuMoveObj1":
 			slot1_full = true;

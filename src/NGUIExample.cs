@@ -164,7 +164,7 @@ void Start()
 	}
 	public void DravenexAnimationSwapLeftArrowMove()
 	{
-		DravenexAnimationSwapRightArrow(CashopWindow2, CashopWindow1,"such_do_prava","z minus500 na 0");
+		DravenexAnimationSwapLeftArrow(CashopWindow2, CashopWindow1,"such_do_prava","z minus500 na 0");
 	}
 	#endregion
 	public void GoToStartPanel() {

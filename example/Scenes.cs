@@ -1,0 +1,11 @@
+// The scene list of the build: Unity would load these from scene files; here they are built from code.
+using UnityEngine;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        Host.AddScene(0, "Remake", MiningScene.Build);
+        Host.AddScene(1, "SlimeJump", JumpScene.Build);
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's UI (UnityEngine.UI): Text.
+namespace UnityEngine.UI
+{
+    public class Text : Graphic
+    {
+        public string text;
+    }
+}
