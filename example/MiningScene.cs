@@ -19,12 +19,13 @@ public static class MiningScene
         gm.peakLevel = 1.5f;
         gm.GPlus = Ui("GPlus", canvas);
         gm.Tutorial = Ui("Tutorial", canvas, null, false);
-        gm.WonText = Ui("WonText", canvas, "You won: every tool is unlocked", false);
+        gm.WonText = Ui("WonText", canvas, "You won!", false);
         gm.WonButton = Ui("WonButton", canvas, "Play the jump game", false);
         gm.BowTut = Ui("BowTut", canvas, "Long tap to draw the bow, let go to shoot", false);
         gm.SettingsTut = Ui("SettingsTut", canvas, "Shakes too weak? Set the sensitivity in the menu", false);
 
-        // The wheel, in the order a right swipe brings the tools round; GameManager sorts them by x.
+        // The wheel, in the order a right swipe brings the tools round; GameManager sorts them by x. The tools come
+        // before ModifierManager and uneed, whose end-of-turn handlers read the ActiveTool the tools' handlers set.
         Transform wheel = Obj("RotatePoint", null).transform;
         wheel.gameObject.AddComponent<RotatePoint>().RotationSpeed = 180;
         toolr[] tools = { toolr.pickaxe, toolr.axe, toolr.hoe, toolr.flintSteel, toolr.sword, toolr.shovel, toolr.bow, toolr.place };

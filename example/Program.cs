@@ -16,7 +16,7 @@ public static class Program
             PlayerPrefs.LoadFile(prefsFile);
         }
         Scenes.Register();
-        Host.Load(0);
+        Application.LoadLevel(0);
         string line;
         while (!Host.Quitting && (line = Console.ReadLine()) != null)
         {

@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine): AudioClip and AudioSource. No sound is made; a source knows
+// Stand-in for Unity's engine (UnityEngine): AudioClip and AudioSource. No sound is made (a play prints a line); a source knows
 // whether it is playing, on the real-time clock as audio runs in Unity (Time.timeScale does not stop it).
 namespace UnityEngine
 {
@@ -59,6 +59,7 @@ namespace UnityEngine
             if (playing)
             {
                 end = Time.realtimeSinceStartup + delay + clip.length / Mathf.Abs(pitch);
+                System.Console.WriteLine("[Speaker] " + name + " plays " + clip.name + (delay > 0f ? " after " + delay.ToString(System.Globalization.CultureInfo.InvariantCulture) + " s" : ""));
             }
         }
 
