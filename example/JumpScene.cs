@@ -1,6 +1,5 @@
 // Scene 1: the jump scene, built from code with the objects and inspector values its scripts read.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using PathologicalGames;
 using UnityEngine;
@@ -71,12 +70,11 @@ public static class JumpScene
     }
 
     // An outline halfWidth wide and height high below y: a falling body crosses it within a physics step.
-    static EdgeCollider2D Edge(GameObject go, float y, float halfWidth, float height, bool trigger)
+    static void Edge(GameObject go, float y, float halfWidth, float height, bool trigger)
     {
         var edge = go.AddComponent<EdgeCollider2D>();
         edge.points = new[] { new Vector2(-halfWidth, y), new Vector2(halfWidth, y), new Vector2(halfWidth, y - height), new Vector2(-halfWidth, y - height), new Vector2(-halfWidth, y) };
         edge.isTrigger = trigger;
-        return edge;
     }
 
     static UIPanel Panel(string name, GameObject parent, bool animated = false)
@@ -94,7 +92,7 @@ public static class JumpScene
     {
         var button = C<T>(name, parent);
         C<UISprite>("Icon BG", button.gameObject);
-        L("Price", button.gameObject, cost.ToString());
+        L(name + " price", button.gameObject, cost.ToString());
         return button;
     }
 
@@ -159,7 +157,6 @@ public static class JumpScene
         skins.DefaultDeadEyes = eye.dead;
         skins.DefaultBlinkEyes = eye.idleblink;
         skins.DefaultHappySprite = S("eyes happy");
-        skins.DefaultHead = S("no hat");
         skins.DefaultTrailMaterial = new Material { name = "green trail" };
         skins.DefaultCoin = S("green coin");
         skins.DefaultCoin_1 = S("green coin frame1");
@@ -169,12 +166,9 @@ public static class JumpScene
 
         t.Trail1 = trail1;
         t.Trail2 = trail2;
-        t.UpGravity = 2;
-        t.UpDrag = 0;
+        t.UpGravity = 1.2f;
         t.LastGO = S("last height mark");
         t.Record = S("record mark");
-        t.Hat1 = S("hat1");
-        t.Hat2 = S("hat2");
 
         // The camera with its follow script, its trigger below the view and the background.
         GameObject cam = Go("Main Camera", null, 0, 0, "MainCamera");
@@ -187,15 +181,15 @@ public static class JumpScene
         camera2.yMargin = 1;
         Edge(cam, -6.5f, 4, 1, true);
         cam.AddComponent<camera>().target = player;
-        GameObject back = Go("Background", cam, 0, 19.2888f);
+        GameObject back = Go("Background", cam);
         back.transform.localPosition = new Vector3(0, 19.2888f, 4);
         back.AddComponent<AudioSource>().clip = A("wind");
         back.AddComponent<Light>();
         background bg = back.AddComponent<background>();
         bg.speed = 0.5f;
-        GameObject dead = Go("Deadzone", null, 0, 0);
+        GameObject dead = Go("Deadzone", null);
         Edge(dead, -6, 4, 1, true);
-        t.DeadZone = dead.AddComponent<deadzone>();
+        dead.AddComponent<deadzone>();
         Go("LastPoint", null, 0, 7).AddComponent<quick>();
         Go("StarsFromCoins", null);
 
@@ -221,41 +215,46 @@ public static class JumpScene
         spawn.Spawnero = Host.Prefab(spawner.gameObject);
         spawn.vzdialenost_od_konca_to_spam = 25;
 
-        // The level presets, parked to the side until LevelSpawn stacks them.
+        // The level presets, parked to the side until LevelSpawn stacks them. Each list needs one preset more than
+        // its wait (3 platforms, 7 coins, 3 bees) so that one is always free; the last coin preset is "Delayed".
         GameObject platforms = Go("PlatformPresets", null, 100, 0, "PlatformPresets");
-        GameObject p = Preset("Platforms A", platforms, 0, 9);
-        Platform("platform", p, 0, 0);
-        Platform("moving platform", p, 0, 3, true);
-        Platform("platform", p, 0, 6);
-        p = Preset("Platforms B", platforms, 20, 9);
-        Platform("platform", p, 0, 0);
-        platform broken = Platform("broken platform", p, 0, 3);
-        broken.tag = "Platform_rozbita";
-        broken.gameObject.AddComponent<Animation>();
-        Platform("platform", p, 0.8f, 6);
         GameObject coins = Go("CoinPresets", null, 100, 40, "CoinPresets");
-        p = Preset("Coins A", coins, 0, 8);
-        Platform("platform", p, 0, 0);
-        for (int i = 1; i < 4; i++)
-        {
-            Coin<coin>("coin_small", p, 0, i * 1.2f, starPrefab.gameObject, 1);
-        }
-        Coin<Coin_big>("coin_big", p, 0, 6, starPrefab.gameObject, 5);
-        p = Preset("Delayed", coins, 20, 8);
-        Platform("platform", p, 0, 0);
-        for (int i = 0; i < 4; i++)
-        {
-            Coin<coin>("coin_small", p, i % 2 == 0 ? -0.6f : 0.6f, 2 + i, starPrefab.gameObject, 1);
-        }
         GameObject bees = Go("BeePresets", null, 100, 80, "BeePresets");
-        p = Preset("Bees A", bees, 0, 9);
-        Platform("platform", p, 0, 0);
-        Platform("platform", p, 0, 3);
-        Bee(Go("bee holder", p, 2, 5));
-        p = Preset("Bees B", bees, 20, 9);
-        Platform("platform", p, 0, 0);
-        Apple("apple", p, 0, 3, starPrefab.gameObject);
-        Bee(Go("bee holder", p, 2, 7));
+        GameObject stars = starPrefab.gameObject;
+        for (int i = 0; i < 8; i++)
+        {
+            GameObject p = Preset(i == 7 ? "Delayed" : "Coins " + i, coins, 10 * i, 7);
+            Platform("platform", p, 0, 0);
+            for (int j = 1; j < 4; j++)
+            {
+                Coin<coin>("coin_small", p, (i % 3 - 1) * 0.3f * j, j * 1.3f, stars, 1);
+            }
+            if (i % 2 == 0)
+            {
+                Coin<Coin_big>("coin_big", p, 0, 5.5f, stars, 5);
+            }
+            if (i >= 4)
+            {
+                continue;
+            }
+            p = Preset("Platforms " + i, platforms, 10 * i, 7.5f);
+            Platform("platform", p, 0, 0);
+            platform second = Platform(i == 1 ? "broken platform" : "moving platform", p, 0, 2.5f, i != 1);
+            if (i == 1)
+            {
+                second.tag = "Platform_rozbita";
+                second.gameObject.AddComponent<Animation>();
+            }
+            Platform("platform", p, 0.5f * (i - 1), 5);
+            p = Preset("Bees " + i, bees, 10 * i, 7);
+            Platform("platform", p, 0, 0);
+            Platform("platform", p, 0, 3.5f);
+            if (i % 2 == 1)
+            {
+                Apple("apple", p, 0, 2, stars);
+            }
+            Bee(Go("bee holder", p, 2, 5.5f));
+        }
 
         // The menu and the game screen.
         GameObject ui = Go("UI Root", null);
@@ -291,7 +290,7 @@ public static class JumpScene
         game.highscoreonstart = L("HighScore", startGo, "0");
         game.Title = L("Title", startGo, "Jump");
         game.Title.gameObject.AddComponent<MainTitleAnim>();
-        game.PlayButton = Go("PlayButton", startGo);
+        game.PlayButton = L("PlayButton", startGo, "Play").gameObject;
         menu.MenuMusicObject = C<AudioSource>("MenuMusic", startGo);
         menu.MenuMusicObject.clip = A("menu music");
         menu.MenuMusicObject.loop = true;
@@ -301,10 +300,10 @@ public static class JumpScene
         hand.play = game.PlayButton;
         game.Tutorial.SetActive(false);
         Go("MenuSlime", startGo).AddComponent<Animation>().gameObject.AddComponent<SlimeAnimation>();
-        game.LEFT_in_MENU = C<left>("LEFT_in_MENU", startGo).gameObject;
-        game.RIGHT_in_MENU = C<right>("RIGHT_in_MENU", startGo).gameObject;
-        t.left2 = game.LEFT_in_MENU.GetComponent<left>();
-        t.rigt2 = game.RIGHT_in_MENU.GetComponent<right>();
+        game.LEFT_in_MENU = L("LEFT_in_MENU", startGo, "<").gameObject;
+        game.RIGHT_in_MENU = L("RIGHT_in_MENU", startGo, ">").gameObject;
+        t.left2 = game.LEFT_in_MENU.AddComponent<left>();
+        t.rigt2 = game.RIGHT_in_MENU.AddComponent<right>();
 
         // The boost panel of the menu: the chosen boost of each slot and its counter.
         DravenexBoostPanelManager boostPanel = C<DravenexBoostPanelManager>("BoostPanel", startGo);
@@ -343,9 +342,9 @@ public static class JumpScene
         C<DravenexGooglePlay>("GooglePlay", menu.DockPanel);
         C<DravenexResetPlayerPrefs>("Account", menu.DockPanel);
         menu.SettingsPanel = Go("SettingsPanel", ui);
-        menu.X1 = Go("X1", menu.SettingsPanel);
-        menu.X2 = Go("X2", menu.SettingsPanel);
-        menu.X3 = Go("X3", menu.SettingsPanel);
+        menu.X1 = L("X1", menu.SettingsPanel, "touch control on").gameObject;
+        menu.X2 = L("X2", menu.SettingsPanel, "sound on").gameObject;
+        menu.X3 = L("X3", menu.SettingsPanel, "music on").gameObject;
         menu.X1.SetActive(false);
         UIPopupList languages = C<UIPopupList>("Language", menu.SettingsPanel);
         languages.items.AddRange(new[] { "English", "Slovak" });
@@ -379,14 +378,15 @@ public static class JumpScene
         {
             frost.SetActive(false);
         }
-        game.ClickJumpingBar = C<ClickJump>("ClickJumpingBar", hud).gameObject;
+        game.ClickJumpingBar = L("ClickJumpingBar", hud, "Tap jump").gameObject;
+        game.ClickJumpingBar.AddComponent<ClickJump>();
         game.ClickJumpingBar.SetActive(false);
-        game.LEFT_in_GAME = C<left>("LEFT_in_GAME", hud).gameObject;
-        game.RIGHT_in_GAME = C<right>("RIGHT_in_GAME", hud).gameObject;
-        t.left = game.LEFT_in_GAME.GetComponent<left>();
-        t.rigt = game.RIGHT_in_GAME.GetComponent<right>();
-        game.PauseButton = Go("PauseButton", hud);
-        menu.GamePausedPanel = Go("GamePausedPanel", hud);
+        game.LEFT_in_GAME = L("LEFT_in_GAME", hud, "<").gameObject;
+        game.RIGHT_in_GAME = L("RIGHT_in_GAME", hud, ">").gameObject;
+        t.left = game.LEFT_in_GAME.AddComponent<left>();
+        t.rigt = game.RIGHT_in_GAME.AddComponent<right>();
+        game.PauseButton = L("PauseButton", hud, "Pause").gameObject;
+        menu.GamePausedPanel = L("GamePausedPanel", hud, "Paused").gameObject;
         game.PauseButton.AddComponent<DravenexPauseGame>().PausePanel = menu.GamePausedPanel;
         game.PauseButton.SetActive(false);
         menu.GamePausedPanel.SetActive(false);
@@ -399,7 +399,7 @@ public static class JumpScene
         game.text200.SetActive(false);
         game.ProgressBar = Go("ProgressBar", ui);
         menu.ProgressBar = game.ProgressBar;
-        game.LivingFromAds = Go("LivingFromAds", ui);
+        game.LivingFromAds = L("LivingFromAds", ui, "Loading").gameObject;
 
         // Result, not-enough-coins and demo panels.
         UIPanel result = Panel("ResultPanel", ui);
@@ -448,9 +448,9 @@ public static class JumpScene
             box.isTrigger = true;
             item.AddComponent<DravenexBackToInitialPosition>();
             C<UISprite>("Icon", item);
-            L("Name", item, BoostIcons[i]);
+            C<UISprite>("Frame", item);
             GameObject badge = Go("Count", item);
-            L("CountText", badge, "1");
+            L(item.name + " count", badge, "1");
             badge.SetActive(false);
             game.Buttons_move[i] = item;
             DravenexClickandDrop drop = C<DravenexClickandDrop>("Button" + (i + 1), storeGo, -250 + 100 * i, -200);
@@ -492,7 +492,6 @@ public static class JumpScene
             skinBgs[i] = skin.transform.Find("Icon BG").GetComponent<UISprite>();
         }
         game.backgrounds = skinBgs;
-        game.waoskinbuy = skinWindows[0].GetComponentInChildren<DravenexSkinBuy>();
         var hatBgs = new UIWidget[5];
         for (int i = 0; i < 5; i++)
         {
@@ -503,9 +502,8 @@ public static class JumpScene
             hatBgs[i] = hat.transform.Find("Icon BG").GetComponent<UISprite>();
         }
         game.shopBGs = hatBgs;
-        DravenexGlassesBuy glassesBuy = ShopButton<DravenexGlassesBuy>("Glasses", skinWindows[3], 800);
+        DravenexGlassesBuy glassesBuy = ShopButton<DravenexGlassesBuy>("GlassesButton", skinWindows[3], 800);
         glassesBuy.cost = 800;
-        glassesBuy.glassnumber = 1;
         glassesBuy.skinsscript = skins;
         glassesBuy.GlassesSR = glasses;
 
@@ -542,7 +540,7 @@ public static class JumpScene
         ad.text = L("AdText", adButton);
         game.ad = ad;
         ads logoAds = Go("Ads", ui).AddComponent<ads>();
-        logoAds.LivingLogo = Go("LivingLogo", ui);
+        logoAds.LivingLogo = L("LivingLogo", ui, "Logo").gameObject;
         testAD tAd = Go("TestAD", ui).AddComponent<testAD>();
         tAd.text = L("TestADText", tAd.gameObject);
         tAd.url = new Uri(Path.Combine(AppContext.BaseDirectory, "ads.txt")).AbsoluteUri;

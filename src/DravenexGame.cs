@@ -459,7 +459,6 @@ public class DravenexGame : MonoBehaviour
                 }
                 else if (realodboosts)
                 {
-                    AddCoins(total_cost*-1);
                     ResetEventFire();
 
                 }
@@ -531,6 +530,7 @@ public class DravenexGame : MonoBehaviour
                     AD.ShowChartBoost();
                     break;
                 case "0":
+                    canRestart = true;
                     break;
             }
         }

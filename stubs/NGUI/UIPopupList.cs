@@ -26,6 +26,12 @@ public class UIPopupList : MonoBehaviour
             current = old;
         }
     }
+
+    // What a click on one of the items does; the example reaches it with "send OBJ Set ITEM".
+    public void Set(string item)
+    {
+        value = item;
+    }
 }
 
 public class EventDelegate
