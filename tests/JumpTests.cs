@@ -242,7 +242,7 @@ public class JumpTests
         string jump = After(output, "[AdMob] Init ca-app-pub");
         Assert.Contains("[AdMob] interstitial ca-app-pub-0000000000000000/0000000000", jump);
         Assert.Single(Regex.Matches(jump, "the \"Start\" method does not do anything"));
-        Assert.Contains("[Log] 1,1,2,1,1,2,games", jump);
+        Assert.Contains("[Log] 1,1,2,1,1,2,1", jump);
         Assert.Contains("[Android] dialog \"Ads\": Ads are not available [Ok]", jump);
         Assert.DoesNotContain("Exception", output);
     }

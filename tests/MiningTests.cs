@@ -229,7 +229,7 @@ public class MiningTests
     public void M13_AdsFollowTheShippedSettings()
     {
         string swipes = Times(10, "swipe right; frames 30; ");
-        Assert.Contains("[AdMob] interstitial", Example("wait 2"));
+        Assert.Contains("[AdMob] interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID (keywords: game, toy, sport, mobile)", Example("wait 2"));
         Assert.Equal(2, Count(Example(Ready + swipes, "Won=1"), "[Log] Showujem Chartboost"));
         Assert.DoesNotContain("Chartboost] show", Example(Ready + swipes));
     }
