@@ -25,15 +25,6 @@ namespace SponsorPay
             SPUtils.printWarningMessage();
         }
 
-        // Test-only: the offer service answered a request.
-        public void RaiseBrandEngageRequestResponseForTest(bool offersAvailable)
-        {
-            if (OnBrandEngageRequestResponseReceived != null)
-            {
-                OnBrandEngageRequestResponseReceived(offersAvailable);
-            }
-        }
-
         // Test-only: a video ended ("CLOSE_FINISHED", "CLOSE_ABORTED" or "ERROR").
         public void RaiseBrandEngageResultForTest(string message)
         {

@@ -13,11 +13,6 @@ namespace UnityEngine
             Print("[Log] ", message);
         }
 
-        public static void LogWarning(object message)
-        {
-            Print("[Warning] ", message);
-        }
-
         public static void LogError(object message)
         {
             Print("[Error] ", message);

@@ -41,18 +41,9 @@ namespace UnityEngine
             prefs[key] = value;
         }
 
-        public static bool HasKey(string key)
-        {
-            return prefs.ContainsKey(key);
-        }
-
         public static void DeleteAll()
         {
             prefs.Clear();
-        }
-
-        public static void Save()
-        {
         }
 
         public static void Print()

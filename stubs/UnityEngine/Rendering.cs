@@ -35,8 +35,6 @@ namespace UnityEngine
             set { mat = value; }
         }
 
-        public bool isVisible { get { return PhysicsWorld.Visible.Contains(this); } }
-
         // A 1x1 unit sprite at the transform, scaled by lossyScale.
         public Bounds bounds
         {
