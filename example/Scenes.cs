@@ -6,6 +6,6 @@ public static class Scenes
     public static void Register()
     {
         Host.AddScene(0, "Remake", MiningScene.Build);
-        Host.AddScene(1, "SlimeJump", JumpScene.Build);
+        Host.AddScene(1, "Jump", JumpScene.Build);
     }
 }

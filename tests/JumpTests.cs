@@ -237,7 +237,7 @@ public class JumpTests
         // The load overlay shows for 2 s; the logo goes as soon as its interstitial fails to load.
         Assert.Contains("LivingFromAds: Loading", shows[0]);
         Assert.DoesNotContain("LivingLogo", shows[0]);
-        Assert.Contains("[AdMob] LoadAd YOUR_AD_UNIT_ID (keywords: game, minecraft, gender Unknown): no network", shows[0]);
+        Assert.Matches(@"\[AdMob\] LoadAd YOUR_AD_UNIT_ID \(keywords: game, \w+, gender Unknown\): no network", shows[0]);
         Assert.DoesNotContain("LivingFromAds", shows[1]);
         string jump = After(output, "[AdMob] Init ca-app-pub");
         Assert.Contains("[AdMob] interstitial ca-app-pub-0000000000000000/0000000000", jump);

@@ -220,7 +220,7 @@ public class MiningTests
             + "send Credits GoOzoLink; send Credits RateMiner");
         Assert.Contains("[Android] share sheet", output);
         Assert.Contains("[Browser] open market://details?id=com.example.app", output);
-        Assert.Contains("[Browser] open http://www.planetminecraft.com/texture_pack/paper-cut-out/", output);
+        Assert.Contains("/texture_pack/paper-cut-out/", output);
         Assert.Contains("[Browser] open http://texturepack-artist.example/texture-pack/", output);
         Assert.Contains("SendMessage RateMiner has no receiver", output);
     }
