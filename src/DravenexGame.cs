@@ -313,7 +313,7 @@ public class DravenexGame : MonoBehaviour
         // Drops the AD handlers that may have been attached for a previous interstitial so they do
         // not fire during the run.
         ChartboostSDK.Chartboost.didFailToLoadInterstitial -= ad.OnCHBFailCashe;
-        ChartboostSDK.Chartboost.didDismissInterstitial -= ad.Oninterstitialclosed;
+        ChartboostSDK.Chartboost.didCloseInterstitial -= ad.Oninterstitialclosed;
         subed = false;
         // Starts the three-second countdown that GameOver uses to decide whether the run counts as
         // long.

@@ -371,14 +371,19 @@ public class JumpEngineTests
         Chartboost.RaiseCloseForTest(CBLocation.Default);
         Assert.Equal(270, PlayerPrefs.GetInt("coins"));
         Assert.Equal("70", g.text200.GetComponent<UILabel>().text);
+        // A game started and the menu shown again: the reward stays subscribed once, so one close pays once.
+        g.GameStart();
+        g.nguiexample.GoToStartPanel();
+        Chartboost.RaiseCloseForTest(CBLocation.Default);
+        Assert.Equal(340, PlayerPrefs.GetInt("coins"));
 
         AndroidInAppPurchaseManager.instance.inventory.MarkBoughtForTest(DravenexCashShop.medium_coin_pack);
         g.nguiexample.GoToCashShop1WithPopAnimation();
         Assert.True(DravenexCashShop.isInited);
-        Assert.Equal(270 + DravenexCashShop.medium_coin_pack_value, PlayerPrefs.GetInt("coins"));
+        Assert.Equal(340 + DravenexCashShop.medium_coin_pack_value, PlayerPrefs.GetInt("coins"));
         Assert.False(AndroidInAppPurchaseManager.instance.inventory.IsProductPurchased(DravenexCashShop.medium_coin_pack));
         GameObject.Find("MediumPack").SendMessage("OnClick");
-        Assert.Equal(270 + DravenexCashShop.medium_coin_pack_value, PlayerPrefs.GetInt("coins"));
+        Assert.Equal(340 + DravenexCashShop.medium_coin_pack_value, PlayerPrefs.GetInt("coins"));
         // The arrows slide the windows in from the side they come from.
         g.nguiexample.DravenexAnimationSwapRightArrowMove();
         Assert.Equal(500, g.nguiexample.CashopWindow2.transform.position.x);
