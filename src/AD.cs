@@ -33,8 +33,8 @@ using UnityEngine;
 		sponsorPayPlugin.OnBrandEngageResultReceived += OnMBEResultReceived;
 		
 		sponsorPayPlugin.OnBrandEngageRequestResponseReceived += OnSPBrandEngageResponseReceived;
-        // These two handlers stay subscribed for the object's lifetime. Every closed Chartboost
-        // interstitial pays 70 coins, from any screen that showed it.
+        // These two handlers stay subscribed until a game starts; GoToStartPanel adds them again.
+        // Every closed Chartboost interstitial meanwhile pays 70 coins.
         ChartboostSDK.Chartboost.didFailToLoadInterstitial +=OnCHBFailCashe;
         ChartboostSDK.Chartboost.didCloseInterstitial += Oninterstitialclosed;
         DravenexGame.instanciate.subed = true;

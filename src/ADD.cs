@@ -386,6 +386,7 @@ public class ADD : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Won") == 1 && PlayerPrefs.GetInt ("ClickolNaAd") == 0)
         {
 			EasyTouch.On_SwipeEnd += On_SwipeEnd;
+			Chartboost.didClickInterstitial += OnInterstisialsClosedWon;
 		}	
     }
 
@@ -417,6 +418,7 @@ public class ADD : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Won") == 1&& PlayerPrefs.GetInt ("ClickolNaAd") == 0)
 		{
 			EasyTouch.On_SwipeEnd -= On_SwipeEnd;
+			Chartboost.didClickInterstitial -= OnInterstisialsClosedWon;
 		}
 	}
 
