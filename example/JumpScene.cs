@@ -23,11 +23,6 @@ public static class JumpScene
         return list;
     }
 
-    static AudioClip A(string name)
-    {
-        return AudioClip.Create(name, 44100 / 2, 1, 44100, false);
-    }
-
     static GameObject Go(string name, GameObject parent, float x = 0, float y = 0, string tag = null)
     {
         var go = new GameObject(name);
@@ -122,12 +117,12 @@ public static class JumpScene
         TrailRenderer trail2 = C<TrailRenderer>("Trail2", player);
         trail2.enabled = false;
 
-        jumpAnim.RecordSounds = new[] { A("last height"), A("record") };
-        jumpAnim.KillSounds = new[] { A("bee kill"), A("bee hit") };
-        jumpAnim.CoinSounds = new[] { A("coin1"), A("coin2") };
-        jumpAnim.AppleSounds = new[] { A("apple1"), A("apple2") };
-        jumpAnim.JumpSound = A("jump");
-        jumpAnim.DeadSound = A("dead");
+        jumpAnim.RecordSounds = new[] { Scenes.Clip("last height"), Scenes.Clip("record") };
+        jumpAnim.KillSounds = new[] { Scenes.Clip("bee kill"), Scenes.Clip("bee hit") };
+        jumpAnim.CoinSounds = new[] { Scenes.Clip("coin1"), Scenes.Clip("coin2") };
+        jumpAnim.AppleSounds = new[] { Scenes.Clip("apple1"), Scenes.Clip("apple2") };
+        jumpAnim.JumpSound = Scenes.Clip("jump");
+        jumpAnim.DeadSound = Scenes.Clip("dead");
         eye.Normal = S("eyes");
         eye.dead = S("eyes dead");
         eye.idleblink = S("eyes blink");
@@ -183,7 +178,7 @@ public static class JumpScene
         cam.AddComponent<camera>().target = player;
         GameObject back = Go("Background", cam);
         back.transform.localPosition = new Vector3(0, 19.2888f, 4);
-        back.AddComponent<AudioSource>().clip = A("wind");
+        back.AddComponent<AudioSource>().clip = Scenes.Clip("wind");
         back.AddComponent<Light>();
         background bg = back.AddComponent<background>();
         bg.speed = 0.5f;
@@ -292,7 +287,7 @@ public static class JumpScene
         game.Title.gameObject.AddComponent<MainTitleAnim>();
         game.PlayButton = L("PlayButton", startGo, "Play").gameObject;
         menu.MenuMusicObject = C<AudioSource>("MenuMusic", startGo);
-        menu.MenuMusicObject.clip = A("menu music");
+        menu.MenuMusicObject.clip = Scenes.Clip("menu music");
         menu.MenuMusicObject.loop = true;
         game.Tutorial = Go("Tutorial", startGo);
         handanimation hand = game.Tutorial.AddComponent<handanimation>();
@@ -351,7 +346,7 @@ public static class JumpScene
         languages.gameObject.AddComponent<LanguageSelection>();
         menu.SettingsPanel.SetActive(false);
         menu.audiowindu = C<AudioSource>("Wind", ui);
-        menu.audiowindu.clip = A("menu wind");
+        menu.audiowindu.clip = Scenes.Clip("menu wind");
         menu.audiowindu.loop = true;
         menu.audiowindu.playOnAwake = false;
 

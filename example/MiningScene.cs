@@ -49,7 +49,7 @@ public static class MiningScene
                 case toolr.bow:
                     type.DefaultHead = headr.creper;
                     bow b = art.AddComponent<bow>();
-                    b.ShootSound = Clip("bow_shoot");
+                    b.ShootSound = Scenes.Clip("bow_shoot");
                     b.Arrow = Obj("Arrow", null);
                     b.Arrow.AddComponent<SpriteRenderer>();
                     Host.Prefab(b.Arrow);
@@ -118,7 +118,7 @@ public static class MiningScene
             Ambient = Clips(f.Name + "_say", 1), Hits = Clips(f.Name + "_hit", 2), Death = Clips(f.Name + "_death", 1)
         });
         am.___PlaceAudio__ = Fill<AudioManager.PlaceAudios>(f =>
-            f.FieldType == typeof(AudioClip) ? Clip("place_" + f.Name) : Clips("place_" + f.Name, 2));
+            f.FieldType == typeof(AudioClip) ? Scenes.Clip("place_" + f.Name) : Clips("place_" + f.Name, 2));
 
         uneed un = Ui("Uneed", canvas).AddComponent<uneed>();
         un.uneedobject = Ui("UneedPanel", canvas, "To unlock this tool you need", false);
@@ -192,14 +192,9 @@ public static class MiningScene
         return Enum.GetNames(values).Skip(1).Select(n => new Sprite { name = n }).ToArray();
     }
 
-    static AudioClip Clip(string name)
-    {
-        return AudioClip.Create(name, 44100 / 2, 1, 44100, false);
-    }
-
     static AudioClip[] Clips(string name, int count)
     {
-        return Enumerable.Range(1, count).Select(n => Clip(name + n)).ToArray();
+        return Enumerable.Range(1, count).Select(n => Scenes.Clip(name + n)).ToArray();
     }
 
     // Sets every field of an inspector struct from its name and type.

@@ -8,4 +8,10 @@ public static class Scenes
         Host.AddScene(0, "Remake", MiningScene.Build);
         Host.AddScene(1, "Jump", JumpScene.Build);
     }
+
+    // A blank half-second placeholder sound.
+    internal static AudioClip Clip(string name)
+    {
+        return AudioClip.Create(name, 44100 / 2, 1, 44100, false);
+    }
 }

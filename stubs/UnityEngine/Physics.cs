@@ -101,7 +101,7 @@ namespace UnityEngine
 
     internal static class PhysicsWorld
     {
-        internal static HashSet<Renderer> Visible = new HashSet<Renderer>();
+        static HashSet<Renderer> Visible = new HashSet<Renderer>();
         // Each touching pair is held in both orders, so each side gets its own message.
         static HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
 
