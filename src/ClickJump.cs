@@ -13,8 +13,8 @@ public class ClickJump : MonoBehaviour {
 	
 	void OnClick ()
     {
-        // Clicks are ignored once the player is dead or while the pause button is showing.
-        if (!test.Dead && !DravenexGame.instanciate.PauseButton.activeInHierarchy)
+        // Clicks count only during a run: the player is alive and the pause button is showing.
+        if (!test.Dead && DravenexGame.instanciate.PauseButton.activeInHierarchy)
         {
             testscript.clickJumpButton();
         }

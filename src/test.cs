@@ -319,12 +319,12 @@ public class test : MonoBehaviour
 	}
 
 	/// <summary>
-	/// InClickJump stays true for one second after a tap jump. It is not set while the pause button
-	/// or result panel is active.
+	/// InClickJump stays true for one second after a tap jump. It is set only during a run: while the
+	/// pause button is showing and the result panel is not.
 	/// </summary>
 	private IEnumerator abyHoChviluNeafektovalyCoiny()
 	{
-		if (!DravenexGame.instanciate.PauseButton.activeInHierarchy && !DravenexGame.instanciate.ResultPanel.activeInHierarchy)
+		if (DravenexGame.instanciate.PauseButton.activeInHierarchy && !DravenexGame.instanciate.ResultPanel.activeInHierarchy)
 		{
 			InClickJump = true;
 			yield return new WaitForSeconds(1f);

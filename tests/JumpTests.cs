@@ -143,6 +143,14 @@ public class JumpTests
         // The jump start lifts the player far past the launch, every coin counts twice.
         Assert.True(Number(output, @"\nScore: (\d+)") > 1000);
         Assert.All(Regex.Matches(output, @"\nCoins: (\d+)").Select(m => int.Parse(m.Groups[1].Value)), c => Assert.Equal(0, c % 2));
+
+        // In touch control, the bought tap jump is used from the bar during the run: the same run goes higher.
+        string touchRun = "seed 1; " + Jump + Coins(1) + "send Example TouchControll; frames 2; " + Store + "send Button4 OnClick; frames 2; "
+            + "send Example BackOutStore; send Example GameStart; wait 3; ";
+        string without = Run.Example(touchRun + "wait 2; show");
+        string with = Run.Example(touchRun + "send ClickJumpingBar OnClick; wait 2; show");
+        Assert.Contains("ClickJumpingBar: Tap jump", without);
+        Assert.True(Number(with, @"\nScore: (\d+)") > Number(without, @"\nScore: (\d+)"));
     }
 
     [Fact]
