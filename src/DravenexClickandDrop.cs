@@ -43,7 +43,7 @@ public class DravenexClickandDrop :MonoBehaviour
 			Moveobj.transform.GetChild(2).gameObject.SetActive(true);
 			if(Moveobj.tag == "MenuMoveObj1")
 			{
-				if(DravenexGame.instanciate.pocet_boost_1 < 3)
+				if(DravenexGame.instanciate.pocet_boost_1 < 2)
 				{
 					DravenexGame.instanciate.pocet_boost_1 = DravenexGame.instanciate.pocet_boost_1 +1;
 					
@@ -99,7 +99,7 @@ public class DravenexClickandDrop :MonoBehaviour
 			
 			else if(Moveobj.tag == "MenuMoveObj6")
 			{
-				if(DravenexGame.instanciate.pocet_boost_6 <3)
+				if(DravenexGame.instanciate.pocet_boost_6 <2)
 				{
 					DravenexGame.instanciate.pocet_boost_6 = DravenexGame.instanciate.pocet_boost_6 +1;
 					

@@ -121,17 +121,21 @@ public class JumpTests
     {
         string output = Run.Example(Jump + Store + "send Button1 OnClick; frames 2; send Button1 OnClick; send Button1 OnClick; send Button1 OnClick; "
             + "send Button3 OnClick; frames 2; send Button3 OnClick; send Button2 OnClick; frames 2; send Button6 OnClick; frames 2; show; "
-            + "send Boost1 OnClick; frames 2; show; send Button6 OnClick; frames 2; show");
+            + "send Boost1 OnClick; frames 2; show; send Button6 OnClick; frames 2; show; send Button6 OnClick; send Button6 OnClick; show");
         string[] shows = output.Split("CoinsText").Skip(1).ToArray();
-        // Boost 1 three times (the most), boost 3 once (its most), boost 2; boost 6 finds no free slot.
-        Assert.Contains("StoreCost: Cost: 1320", shows[0]);
-        Assert.Contains("BoostCost: 1320", shows[0]);
-        Assert.Contains("CounterText1: 3", shows[0]);
-        Assert.Contains("Boost1 count: 3", shows[0]);
+        // Boost 1 twice (its most: the third and fourth clicks are refused), boost 3 once (its most), boost 2;
+        // boost 6 finds no free slot.
+        Assert.Contains("StoreCost: Cost: 1020", shows[0]);
+        Assert.Contains("BoostCost: 1020", shows[0]);
+        Assert.Contains("CounterText1: 2", shows[0]);
+        Assert.Contains("Boost1 count: 2", shows[0]);
         Assert.Contains("Boost3 count: 1", shows[0]);
         Assert.Contains("StoreCost: Cost: 420", shows[1]);
         Assert.DoesNotContain("CounterText1", shows[1]);
         Assert.Contains("StoreCost: Cost: 570", shows[2]);
+        // Boost 6 twice (its most), its third click refused.
+        Assert.Contains("StoreCost: Cost: 720", shows[3]);
+        Assert.Contains("Boost6 count: 2", shows[3]);
     }
 
     [Fact]
