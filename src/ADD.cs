@@ -92,7 +92,7 @@ public class ADD : MonoBehaviour {
 	{
 		ChartboostSDK.CBExternal.cacheInterstitial(CBLocation.Default);
 		// The next Chartboost interstitial is cached as each one closes, so one is ready for the
-		// next show. ExitAppPlusAD removes this handler.
+		// next show. ExitAppPlusAD and OnDestroy remove this handler.
 		ChartboostSDK.Chartboost.didCloseInterstitial += CasheAnotherOne;
 		Screen.sleepTimeout = -1;
 		Singleton<GameManager>.I.canMine = false;
@@ -382,7 +382,7 @@ public class ADD : MonoBehaviour {
 	void OnEnable ()
 	{
 		// Swipe ads apply only after the game is won and until the player has tapped an ad. The
-		// same check guards the unsubscribe so that adding and removing stay paired.
+		// unsubscribe is unconditional, since the prefs may have changed in the meantime.
 		if (PlayerPrefs.GetInt ("Won") == 1 && PlayerPrefs.GetInt ("ClickolNaAd") == 0)
         {
 			EasyTouch.On_SwipeEnd += On_SwipeEnd;
@@ -411,15 +411,18 @@ public class ADD : MonoBehaviour {
 
 	void OnDestroy () {
 		UnsubscribeEvent ();
+		// Chartboost's events are static and the AdMob controller outlives the scene, so the
+		// handlers that Start added go with this object.
+		Chartboost.didCloseInterstitial -= CasheAnotherOne;
+		Chartboost.didCloseInterstitial -= HideL4ADs2;
+		SA_Singleton<AndroidAdMobController>.instance.removeEventListener("on_interstitial_ad_loaded", HideL4ADs);
+		SA_Singleton<AndroidAdMobController>.instance.removeEventListener("on_interstitial_ad_failed_loading", ShowniAD2);
 	}
 
 	void UnsubscribeEvent ()
 	{
-		if (PlayerPrefs.GetInt ("Won") == 1&& PlayerPrefs.GetInt ("ClickolNaAd") == 0)
-		{
-			EasyTouch.On_SwipeEnd -= On_SwipeEnd;
-			Chartboost.didClickInterstitial -= OnInterstisialsClosedWon;
-		}
+		EasyTouch.On_SwipeEnd -= On_SwipeEnd;
+		Chartboost.didClickInterstitial -= OnInterstisialsClosedWon;
 	}
 
 }

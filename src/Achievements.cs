@@ -73,6 +73,7 @@ public class Achievements : MonoBehaviour {
                         break;
                     case toolr.bow:
                         if (PlayerPrefs.GetInt("ABow") == 0 && PlayerPrefs.GetInt("vystrelil") >= 30) {
+                            SA_Singleton<GooglePlayManager>.instance.UnlockAchievement("achievement_bow_master");
                             PlayerPrefs.SetInt("ABow", 1);
                             Debug.Log("ABow Achievement Granted");
                         }

@@ -24,22 +24,23 @@ public class AudioManager : Singleton<AudioManager>
     /// </summary>
     public void Play(AudioClip clip, Chanel chanel, bool randomPitch = false, float Delay = 0)
     {
-        // Every call, even a non-mining one, resets the mining interval to the clip length divided
-        // by the modifier divider. For example, a 0.5 s clip with a divider of 2 gives 0.25. A
-        // divider of 0 gives an infinite or NaN float, not an exception.
-        Singleton<GameManager>.I.DelayBetweenMines = (clip.length / Singleton<ModifierManager>.I.ModifierDivider);
+        // A clip on the Dig channel, the sound of a mine, resets the mining interval to the clip
+        // length divided by the modifier divider. For example, a 0.5 s clip with a divider of 2
+        // gives 0.25. A divider of 0 gives an infinite or NaN float, not an exception.
+        if (chanel == Chanel.Dig)
+            Singleton<GameManager>.I.DelayBetweenMines = (clip.length / Singleton<ModifierManager>.I.ModifierDivider);
 
         // Random.Range with float bounds is inclusive, so the pitch stays within plus or minus 10
         // percent of normal.
         float Pitch = ((randomPitch) ? Random.Range(0.9f, 1.1f) : 1);
 
-        // The pitch is applied to the requested channel before the busy check, so it is set even
-        // when the clip goes to channel 0.
+        // The pitch goes to the channel that takes the clip: the requested one, or channel 0 when
+        // that one is busy.
         var i = _____AudioChanels_____[(int) chanel];
-        i.pitch = Pitch;
         // An idle channel takes the new clip; a busy one is left untouched.
         if (!i.isPlaying)
         {
+            i.pitch = Pitch;
             i.clip = clip;
             if (Delay != 0)
             {
@@ -52,6 +53,7 @@ public class AudioManager : Singleton<AudioManager>
         {
             // Channel 0 serves as the overflow channel: whatever it is playing is replaced and
             // restarted.
+            _____AudioChanels_____[0].pitch = Pitch;
             _____AudioChanels_____[0].clip = clip;
             if (Delay != 0)
             {

@@ -171,7 +171,7 @@ public class GameManager : Singleton<GameManager>
     
         while (true)
         {
-            mineTimer += Time.fixedDeltaTime;
+            mineTimer += Time.deltaTime;
             
             // Shakes are ignored while the menu is open, in click mining, or while canMine is
             // false.
@@ -293,7 +293,7 @@ public class GameManager : Singleton<GameManager>
     List<Vector3> GetRotatePointsList(int pocetStran, float sphereRadius)
     {
         // With 8 points the step is 45° and the offset 22.5°, so the points sit at 22.5°, 67.5°
-        // and so on. They lie in the plane y = 0.
+        // and so on. They lie level with the rotate point, around its centre.
         var rotacny = 360f / pocetStran * Mathf.Deg2Rad;
         float polovica = rotacny / 2;
 
@@ -301,8 +301,8 @@ public class GameManager : Singleton<GameManager>
         for (int i = 0; i < pocetStran; i++)
         {
             float guleX = rotatePointData.RotatePoint.transform.position.x + sphereRadius * Mathf.Sin(rotacny * i + polovica);
-            float guleY = rotatePointData.RotatePoint.transform.position.y + sphereRadius * Mathf.Cos(rotacny * i + polovica);
-            rotatePointsList.Add(new Vector3(guleX, 0, guleY));
+            float guleY = rotatePointData.RotatePoint.transform.position.z + sphereRadius * Mathf.Cos(rotacny * i + polovica);
+            rotatePointsList.Add(new Vector3(guleX, rotatePointData.RotatePoint.transform.position.y, guleY));
         }
         return rotatePointsList;
     }

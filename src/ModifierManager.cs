@@ -314,15 +314,15 @@ public class ModifierManager : Singleton<ModifierManager>
     }
 
     /// <summary>
-    /// Rotating closes the menu, locks it until OnFinishRotate, and saves the target under the
-    /// ActiveTool current at rotation start.
+    /// Rotating closes the menu, which re-enables mining as a click does, locks it until
+    /// OnFinishRotate, and saves the target under the ActiveTool current at rotation start.
     /// </summary>
     void OnStartRotate(object sender, EventArgs e)
     {
         if (modifierState == ModifierState.up)
         {
             MoveModifierUI(ModifierState.down);
-
+            Singleton<GameManager>.I.canMine = true;
         }
         canOpenMenu = false;
         SaveModifierToPP();

@@ -19,8 +19,8 @@ public class MoveMenuScript : MonoBehaviour
 
     void Awake()
     {
-        // Keeps only the starting x, so the closed position always has y and z of zero.
-        from = new Vector3(transform.localPosition.x, 0);
+        // The closed position is the starting one.
+        from = transform.localPosition;
     }
     public void MenuMoving()
     {
@@ -47,6 +47,7 @@ public class MoveMenuScript : MonoBehaviour
             Singleton<GameManager>.I.MenuOpen = false;
             if (flag) {
                 Singleton<GameManager>.I.canMine = true;
+                flag = false;
             }
         }
     }

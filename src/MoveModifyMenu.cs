@@ -37,8 +37,8 @@ public class MoveModifyMenu : MonoBehaviour
 
     void Awake()
     {
-        // Only x is kept; the closed position has y and z of zero.
-        from = new Vector3(transform.localPosition.x, 0);
+        // The closed position is the starting one.
+        from = transform.localPosition;
     }
 
     void Update()

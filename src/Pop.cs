@@ -47,11 +47,14 @@ public class Pop : MonoBehaviour
         }
         else
         {
-            // Unlike the pop list, the dig list is indexed without a length check, so an empty dig
-            // list makes Random.Range(0, 0) return 0 and the index throws.
+            // A block with no pop sounds plays a dig sound instead; with no dig sounds either,
+            // nothing plays.
             AudioClip[] DigSounds = Singleton<AudioManager>.I.GetDigSounds(Singleton<ModifierManager>.I.ActieveBlock);
-            AudioClip DigSound = DigSounds[Random.Range(0, DigSounds.Length)];
-            Singleton<AudioManager>.I.Play(DigSound, Chanel.Dig, true, 0f);
+            if (DigSounds.Length != 0)
+            {
+                AudioClip DigSound = DigSounds[Random.Range(0, DigSounds.Length)];
+                Singleton<AudioManager>.I.Play(DigSound, Chanel.Dig, true, 0f);
+            }
 
         }
     }

@@ -14,8 +14,8 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
     {
         get
         {
-            // After any singleton of this type is destroyed every later lookup returns null, which
-            // UnsubscribeEvent in flintSteel checks for.
+            // Once the application quits every later lookup returns null. A destroyed instance is
+            // looked up again, so UnsubscribeEvent in flintSteel gets null once it is gone.
             if (applicationIsQuitting)
             {
                 return null;
@@ -45,7 +45,7 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 
 
 
-    public void OnDestroy()
+    public void OnApplicationQuit()
     {
         applicationIsQuitting = true;
 

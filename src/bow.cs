@@ -140,13 +140,19 @@ public class bow : MonoBehaviour
 
     private void On_LongTapEnd(Gesture gesture)
     {
-        // The release does not test IsRotating, since the press set it; if any other check fails
-        // the flag stays set.
+        // Only a press that began a draw is released. The release does not test IsRotating, since
+        // the press set it; if any other check fails the draw is dropped without a shot.
+        if (bowState == BowState.Idle)
+        {
+            return;
+        }
         if (Singleton<GameManager>.I.ActiveTool != toolr.bow
             || !Singleton<GameManager>.I.canMine
             || Singleton<ModifierManager>.I.modifierState == ModifierState.Null
             || Singleton<GameManager>.I.MenuOpen)
         {
+            RotatePoint.IsRotating = false;
+            Reset();
             return;
 
         }

@@ -253,7 +253,8 @@ public class uneed : MonoBehaviour
 		
 		switch (Singleton<GameManager>.I.ActiveTool)
 		{	
-			// The pickaxe has no requirements and its flag is never written.
+			// The pickaxe has no requirements and its flag is never written; nothing is no tool.
+			case toolr.nothing:
 			case toolr.pickaxe:
 				break;
 			case toolr.hoe:

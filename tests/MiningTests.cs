@@ -53,6 +53,11 @@ public class MiningTests
         Assert.Contains("[Speaker] Pop plays stone_cobblestone_pop1", output);
         Assert.Contains("ModifierCount: 1", output);
         Assert.Contains("[PlayerPrefs] stone_cobblestone = 1", output);
+
+        // The scene loaded again finds its sound manager anew and mines as before.
+        output = Example(Ready + "load 1; frames 5; load 0; " + Ready + Times(4, Shake) + "prefs");
+        Assert.Contains("[Speaker] Pop plays stone_cobblestone_pop1", output);
+        Assert.Contains("[PlayerPrefs] stone_cobblestone = 1", output);
     }
 
     [Fact]
@@ -148,6 +153,16 @@ public class MiningTests
         Assert.Contains("plays creper_death1 after 0.8 s", output);
         Assert.Contains("[PlayerPrefs] vystrelil = 4", output);
         Assert.Contains("[PlayerPrefs] creper = 6", output);
+
+        // A press refused while the wheel turns shoots nothing when it ends on the bow.
+        output = Example(Ready + "swipe left; " + Turn + "swipe left; frames 10; longtap start; wait 1; longtap end; wait 1; prefs", BowReady);
+        Assert.DoesNotContain("bow_shoot", output);
+        Assert.DoesNotContain("vystrelil", output);
+        // A draw dropped because the menu opened frees the wheel: the next swipe turns it to the place tool.
+        output = Example(Ready + "swipe left; " + Turn + "swipe left; " + Turn + "longtap start; wait 1; send Menu MenuMoving; frames 2; "
+            + "longtap end; wait 1; send Menu MenuMoving; wait 1; swipe right; " + Turn + "show", BowReady);
+        Assert.DoesNotContain("bow_shoot", output);
+        Assert.Contains("PlaceBuildText:", output);
     }
 
     [Fact]
@@ -199,6 +214,11 @@ public class MiningTests
         Assert.Contains("error: no active object named GameManager", output);
         Assert.Contains("[Application] Quit", Example("send GameManager ExitApp"));
         Assert.Matches("showInterstitial[^\n]*\n\\[Application\\] Quit", Example("wait 1; send ADD ExitAppPlusAD"));
+
+        // In click mining, the menu opened on a locked tool does not turn mining on when it closes.
+        output = Example(Ready + "send GameManager set_click_mining true; send Menu MenuMoving; wait 1; send Menu MenuMoving; wait 1; "
+            + "swipe right; " + Turn + "send Menu MenuMoving; wait 1; send Menu MenuMoving; wait 1; send ClickMining ClickMine; frames 5");
+        Assert.DoesNotContain("wood_oak_dig", output);
     }
 
     [Fact]
@@ -211,6 +231,11 @@ public class MiningTests
         Assert.Matches("connect: player signed in\n\\[GooglePlay\\] ShowAchievementsUI\n"
             + "\\[GooglePlay\\] UnlockAchievement achievement_armed\n\\[GooglePlay\\] UnlockAchievement achievement_pickaxe_master", output);
         Assert.Contains("[PlayerPrefs] AArmed = 1", output);
+
+        output = Example(Ready + "swipe left; " + Turn + "swipe left; " + Turn + "send Achievements ShowAchievements; wait 3.5; prefs",
+            BowReady + " vystrelil=30");
+        Assert.Contains("[GooglePlay] UnlockAchievement achievement_bow_master", output);
+        Assert.Contains("[PlayerPrefs] ABow = 1", output);
     }
 
     [Fact]
@@ -232,6 +257,8 @@ public class MiningTests
         Assert.Contains("[AdMob] interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID (keywords: game, toy, sport, mobile)", Example("wait 2"));
         Assert.Equal(2, Count(Example(Ready + swipes, "Won=1"), "[Log] Showujem Chartboost"));
         Assert.DoesNotContain("Chartboost] show", Example(Ready + swipes));
+        // Prefs wiped after the win: the swipe ads still leave with the scene.
+        Assert.DoesNotContain("Showujem Chartboost", Example(Ready + "send ADD ResetPP; send ADD GoToSlimeJump; frames 5; " + swipes, "Won=1"));
     }
 
     [Fact]
