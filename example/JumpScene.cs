@@ -210,8 +210,8 @@ public static class JumpScene
         spawn.Spawnero = Host.Prefab(spawner.gameObject);
         spawn.vzdialenost_od_konca_to_spam = 25;
 
-        // The level presets, parked to the side until LevelSpawn stacks them. Each list needs one preset more than
-        // its wait (3 platforms, 7 coins, 3 bees) so that one is always free; the last coin preset is "Delayed".
+        // The level presets, parked to the side until LevelSpawn stacks them. Each list has one preset more than
+        // its wait (3 platforms, 7 coins, 3 bees), so one is always free; the last coin preset is "Delayed".
         GameObject platforms = Go("PlatformPresets", null, 100, 0, "PlatformPresets");
         GameObject coins = Go("CoinPresets", null, 100, 40, "CoinPresets");
         GameObject bees = Go("BeePresets", null, 100, 80, "BeePresets");

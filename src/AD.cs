@@ -30,11 +30,15 @@ using UnityEngine;
 
 		StartCoroutine ("WaitAndHideL4ADs");
 	
-		sponsorPayPlugin.OnBrandEngageResultReceived += OnMBEResultReceived;
-		
-		sponsorPayPlugin.OnBrandEngageRequestResponseReceived += OnSPBrandEngageResponseReceived;
-        // These two handlers stay subscribed until a game starts; GoToStartPanel adds them again.
-        // Every closed Chartboost interstitial meanwhile pays 70 coins.
+		// A plugin not created yet gets these handlers from Update once it exists.
+		if (sponsorPayPlugin != null)
+		{
+			sponsorPayPlugin.OnBrandEngageResultReceived += OnMBEResultReceived;
+			sponsorPayPlugin.OnBrandEngageRequestResponseReceived += OnSPBrandEngageResponseReceived;
+		}
+        // These two handlers stay subscribed until a game starts or this object is destroyed;
+        // GoToStartPanel adds them again. Every closed Chartboost interstitial meanwhile pays 70
+        // coins.
         ChartboostSDK.Chartboost.didFailToLoadInterstitial +=OnCHBFailCashe;
         ChartboostSDK.Chartboost.didCloseInterstitial += Oninterstitialclosed;
         DravenexGame.instanciate.subed = true;
@@ -214,10 +218,30 @@ using UnityEngine;
     void Update ()
 	{
 		// The plugin instance can still be null when Start runs, so it is looked up again every
-		// frame until it exists.
+		// frame until it exists, and then gets the handlers Start could not add.
 		if (sponsorPayPlugin == null)
 		{
 			sponsorPayPlugin = SponsorPayPluginMonoBehaviour.PluginInstance;
+			if (sponsorPayPlugin != null)
+			{
+				sponsorPayPlugin.OnBrandEngageResultReceived += OnMBEResultReceived;
+				sponsorPayPlugin.OnBrandEngageRequestResponseReceived += OnSPBrandEngageResponseReceived;
+			}
+		}
+	}
+
+	void OnDestroy ()
+	{
+		// Chartboost's events are static and the plugin outlives the scene, so a scene loaded
+		// again would otherwise keep this object's handlers beside the new ones.
+		ChartboostSDK.Chartboost.didFailToLoadInterstitial -= OnCHBFailCashe;
+		ChartboostSDK.Chartboost.didCloseInterstitial -= Oninterstitialclosed;
+		ChartboostSDK.Chartboost.didFailToLoadInterstitial -= Spusti_sponsorPayPlugin;
+		ChartboostSDK.Chartboost.didCloseInterstitial -= Spusti_sponsorPayPlugin;
+		if (sponsorPayPlugin != null)
+		{
+			sponsorPayPlugin.OnBrandEngageResultReceived -= OnMBEResultReceived;
+			sponsorPayPlugin.OnBrandEngageRequestResponseReceived -= OnSPBrandEngageResponseReceived;
 		}
 	}
 

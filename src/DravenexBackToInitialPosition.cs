@@ -32,7 +32,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 			// index 2 and it must contain a UILabel.
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				// Every slot writes pocet_boost_1 into its badge, not its own count.
+				// Each slot writes its own count into its badge before hiding it.
 				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
@@ -48,7 +48,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_2.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_2 * DravenexGame.instanciate.Item2_cost;
@@ -59,7 +59,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_3.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_3 * DravenexGame.instanciate.Item3_cost;
@@ -70,7 +70,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_4.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_4 * DravenexGame.instanciate.Item4_cost;
@@ -81,7 +81,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_5.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_5 * DravenexGame.instanciate.Item5_cost;
@@ -92,7 +92,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_6.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_6 * DravenexGame.instanciate.Item6_cost;
@@ -126,7 +126,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_2.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_2 * DravenexGame.instanciate.Item2_cost;
@@ -137,7 +137,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_3.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_3 * DravenexGame.instanciate.Item3_cost;
@@ -148,7 +148,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_4.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_4 * DravenexGame.instanciate.Item4_cost;
@@ -159,7 +159,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_5.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_5 * DravenexGame.instanciate.Item5_cost;
@@ -170,7 +170,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 		{
 			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_6.ToString();
 				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_6 * DravenexGame.instanciate.Item6_cost;

@@ -56,6 +56,8 @@ public class DravenexFacebookGreyOut : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("uzSharol")==0)
 		{
+			// Removed first, so clicks before the post succeeds leave one listener.
+			SA_Singleton<SPFacebook>.instance.removeEventListener("post_succeeded", OnPost);
 			SA_Singleton<SPFacebook>.instance.addEventListener("post_succeeded", OnPost);
 			waoshare.InitFaceCheckThenPost();
 		}
@@ -63,6 +65,7 @@ public class DravenexFacebookGreyOut : MonoBehaviour {
 
 	public void OnPost()
 	{
+		SA_Singleton<SPFacebook>.instance.removeEventListener("post_succeeded", OnPost);
 		DravenexGame.instanciate.AddCoins(waoshare.Reward_for_FaceTwiiRate);
 		PlayerPrefs.SetInt("uzSharol",1);
 	}

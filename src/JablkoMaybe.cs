@@ -55,9 +55,9 @@ public class JablkoMaybe : MonoBehaviour
 
     public void Update()
     {
-        // Re-rolls only while visible or after the platform has moved, as pooled platforms do when
-        // reused.
-        if (visible == false && myPos == myTransform.position) // nemusim ho obnovovat ked je iba vo frustu kamery
+        // Re-rolls only out of view and after the platform has moved, as pooled platforms do when
+        // reused, so the apple never changes on screen.
+        if (visible || myPos == myTransform.position) // nemusim ho obnovovat ked je iba vo frustu kamery
             return;
 
         RandomSpawnApple();

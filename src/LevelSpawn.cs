@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 using PathologicalGames;
 
 
@@ -59,14 +60,17 @@ public class LevelSpawn : MonoBehaviour {
 		List<GameObject> sp = new List<GameObject>();
 		for (int i = 0; i < kolkoX; i++) {
 			// sp is not cleared between draws, so with kolkoX above 1 presets already listed get
-			// extra weight, and if every preset is still waiting sp stays empty and indexing
-			// fails.
+			// extra weight. If every preset is still waiting, the one closest to ready is drawn.
 			foreach(level all in list)
 			{
 				if(all.Delay<=0)
 				{
 					sp.Add(all.preset);
 				}
+			}
+			if(sp.Count == 0)
+			{
+				sp.Add(list.OrderBy((level x) => x.Delay).First().preset);
 			}
 			// The preset object itself is moved rather than copied, so a section cannot appear
 			// twice in the stack at once.

@@ -53,14 +53,10 @@ public class NGUIExample : MonoBehaviour
 	
 /// <summary>
 /// Container.resetlevel is 1 when the scene reloads straight into play, so the menu is hidden
-/// before the panels below are reset.
+/// after the panels below are reset.
 /// </summary>
 void Start()
 	{
-		if(Container.resetlevel==1)
-		{
-			HideMainMenu();
-		}
 		//###### Here we hide things ######
 		//###### We also show things ######
 		
@@ -110,6 +106,10 @@ void Start()
 		if(!ProgressBar.gameObject.activeInHierarchy)
 		{
 			ProgressBar.gameObject.SetActive(true);
+		}
+		if(Container.resetlevel==1)
+		{
+			HideMainMenu();
 		}
 
 		// Read here rather than in Awake, because Awake first activates MainCamera and Camera.main
@@ -505,6 +505,7 @@ void Start()
 			SkinWindow3.SetActive(false);
 			SkinWindow3.transform.localPosition = new Vector3(500,36,0);
 			SkinWindow4.SetActive(false);
+			SkinWindow4.transform.localPosition = new Vector3(500,36,0);
 			resultPanel.gameObject.SetActive(true);
 			storePanel.gameObject.transform.localPosition= new Vector3(-500f,0f,0f);
 			iTween.MoveTo(DockPanel.gameObject, iTween.Hash("y",-333,"time",0.7f,"islocal",true));

@@ -53,8 +53,11 @@ public class ads : MonoBehaviour
     }
     void Update()
     {
-        // Polled every frame; if Show leaves IsLoaded true, the ad can be shown again.
-        ShowInterstitial();
+        // Polled every frame until the logo is gone, so a late ad never shows during play.
+        if (!Ready)
+        {
+            ShowInterstitial();
+        }
         // Real time since startup is used so a paused time scale cannot hold the logo up.
         if (!Ready && Time.realtimeSinceStartup > 4f)
         {

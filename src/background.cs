@@ -34,6 +34,7 @@ public class background : MonoBehaviour {
 		zapnuteSvetlo=false;
 		light.color = new Color(1, 1, 1);
 		predosleScore=0;
+		predoslapos=transform.localPosition.y;
 	}
 	// Update is called once per frame
 	void Update () {

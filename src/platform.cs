@@ -46,7 +46,8 @@ public class platform : MonoBehaviour {
 				YellowColorReached = true;
 			}
 		} else if (myRenderer != null && (LevelSpawn.Score * 14) > YellowHeigh + YellowHeigh/30f) {
-			float Score = LevelSpawn.Score * 14 / BlueHeigh;
+			// From yellow at YellowHeigh to blue at BlueHeigh.
+			float Score = (LevelSpawn.Score * 14 - YellowHeigh) / (BlueHeigh - YellowHeigh);
 			myRenderer.color = Color.Lerp (YelowColor, BlueColor, Score);
 		}
 	}
@@ -67,12 +68,12 @@ public class platform : MonoBehaviour {
 				return;
 
 			// Coin platforms never bounce; other platforms restart the jump animation from a reset
-			// sprite pose.
+			// sprite pose. It runs on the sprite by name, so a landing stops the one still playing.
 			testscript.MakeJump(13f);
-			StopCoroutine(testscript.jumpAnim.playjumpp());
+			testscript.jumpAnim.StopCoroutine("playjumpp");
 			testscript.SpriteGO.transform.localPosition = new Vector3(0,0,0);
 			testscript.SpriteGO.transform.localScale = new Vector3(1,1,1);
-			StartCoroutine(testscript.jumpAnim.playjumpp());
+			testscript.jumpAnim.StartCoroutine("playjumpp");
 			if(gameObject.tag == "Platform_rozbita")
 			{
 				animation.Play ("Platform_rozbita");

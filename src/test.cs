@@ -412,9 +412,9 @@ public class test : MonoBehaviour
 
 			if ((Input.GetKey(KeyCode.D)) || rigt.goright || rigt2.goright)
 			{
-				eyes.transform.localRotation = new Quaternion(0, 0, 0, 0);
-				// In touch mode speed is scaled by the frame delta: 14 × 0.02 gives 0.28 units per
-				// second.
+				eyes.transform.localRotation = Quaternion.identity;
+				// In touch mode speed is scaled by the physics step, and touch control sets moveSpeed
+				// to 220: 220 × 0.02 gives 4.4 units per second.
 				rigidbody2D.velocity = new Vector2(moveSpeed*Time.deltaTime, rigidbody2D.velocity.y);
 			}
 			if ((Input.GetKey(KeyCode.A)) || this.left.goleft || left2.goleft)
@@ -495,7 +495,7 @@ public class test : MonoBehaviour
 			stopDeadAnim = false;
 			StartCoroutine(DeadAnim());
 			// GameOver is shown one second after death, which leaves time for the death animation.
-			InvokeRepeating("LoseScreenDelay", 1f, 0f);
+			Invoke("LoseScreenDelay", 1f);
 			DravenexGame.instanciate.PauseButton.SetActive(false);
 			DravenexGame.instanciate.life1.enabled = false;
 			DravenexGame.instanciate.life2.enabled = false;
@@ -585,6 +585,9 @@ public class test : MonoBehaviour
 	public void Reset()
 	{
 		StopAllCoroutines();
+		// A jump boost or tap jump stopped midway would leave its flag set.
+		canClickJump = true;
+		InClickJump = false;
 		transform.position = new Vector3(0, 0, -1);
 		transform.localScale = new Vector3(0.5f, 0.5f, 1);
 		transform.localEulerAngles = Vector3.zero;
@@ -622,6 +625,8 @@ public class test : MonoBehaviour
 	public void ResetDoMainMenu()
 	{
 		StopAllCoroutines();
+		canClickJump = true;
+		InClickJump = false;
 		this.left.goleft = false;
 		left2.goleft = false;
 		this.rigt.goright = false;

@@ -114,6 +114,11 @@ public class JumpTests
         Assert.DoesNotContain("Paused", shows[4]);
         Assert.DoesNotContain("\nScore:", shows[4]);
         Assert.EndsWith("[Application] Quit", output.Trim());
+
+        // The scene loaded again straight after a restart keeps the menu's dock hidden during play.
+        output = Run.Example("seed 1; " + Jump + "send Example GameStart; wait 12; send Example RestartGame; frames 2; " + Jump
+            + "send Leaderboard OnClick");
+        Assert.Contains("error: no active object named Leaderboard", output);
     }
 
     [Fact]
@@ -154,6 +159,14 @@ public class JumpTests
         string without = Run.Example(touchRun + "wait 2; show");
         string with = Run.Example(touchRun + "send ClickJumpingBar OnClick; wait 2; show");
         Assert.Contains("ClickJumpingBar: Tap jump", without);
+        Assert.True(Number(with, @"\nScore: (\d+)") > Number(without, @"\nScore: (\d+)"));
+
+        // Back to the menu while the jump start still runs: the tap jump bought next works in the next run.
+        string afterJumpStart = "seed 1; " + Jump + Coins(3) + Store + "send Button5 OnClick; frames 2; send Example BackOutStore; "
+            + "send Example GameStart; wait 1; send PauseButton OnClick; send Example GoToStartPanel; wait 1; " + Store
+            + "send Button4 OnClick; frames 2; send Example BackOutStore; send Example GameStart; wait 3; ";
+        without = Run.Example(afterJumpStart + "wait 2; show");
+        with = Run.Example(afterJumpStart + "key Mouse0; wait 2; show");
         Assert.True(Number(with, @"\nScore: (\d+)") > Number(without, @"\nScore: (\d+)"));
     }
 
@@ -257,6 +270,10 @@ public class JumpTests
         Assert.Contains("[Log] 1,1,2,1,1,2,1", jump);
         Assert.Contains("[Android] dialog \"Ads\": Ads are not available [Ok]", jump);
         Assert.DoesNotContain("Exception", output);
+
+        // The scene loaded twice answers a failed Chartboost show once.
+        output = Run.Example(Jump + Jump + "send \"Control - Store Button\" OnClick; frames 2");
+        Assert.Single(Regex.Matches(output, "Ads are not available"));
     }
 
     [Fact]

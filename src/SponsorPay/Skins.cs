@@ -211,6 +211,7 @@ public class Skins : MonoBehaviour {
 		// A missing "glasses" key reads as 0, so glasses stay hidden until the key is set to 1.
 		GlassesSR.enabled = PlayerPrefs.GetInt ("glasses") == 1 ? true : false;
 		var t = HeadSR.gameObject.transform;
+		t.localScale = new Vector3(1,1,1);
 		switch (SkinID) {
             case 5:
 				HeadSR.sprite = Heads [0];
@@ -284,7 +285,7 @@ public class Skins : MonoBehaviour {
             case 19:
                 HeadSR.sprite = Heads[19];
                 t.localPosition = new Vector3(t.localPosition.x, 0.8f);
-                // Only this headwear is stretched, 9% wider on x.
+                // Only this headwear is stretched, 9% wider on x; the others keep the plain scale.
                 t.localScale = new Vector3(1.09f,1,1);
                 break;
 
