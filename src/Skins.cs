@@ -302,14 +302,3 @@ public class Skins : MonoBehaviour {
 		}
 	}
 }
-
-
-
-
-
-namespace SponsorPay {
-    public class SPLocation {
-        public double Long { get; set; }
-        public double Lat { get; set; }
-    }
-}

@@ -1,0 +1,6 @@
+namespace SponsorPay {
+    public class SPLocation {
+        public double Long { get; set; }
+        public double Lat { get; set; }
+    }
+}
