@@ -6,7 +6,7 @@ using ChartboostSDK;
 using UnityEngine;
 using Xunit;
 
-// The jump scene's jobs (J1-J14), each run through the example with typed commands.
+// The jump scene's jobs, each run through the example with typed commands.
 public class JumpTests
 {
     const string Jump = "load 1; frames 5; ";
@@ -36,7 +36,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J1_PlayChargesTheBoostsAndLaunches()
+    public void PlayChargesTheBoostsAndLaunches()
     {
         string output = Run.Example(Jump + Store + "send Button2 OnClick; frames 2; send Example BackOutStore; "
             + "send Example GameStart; show; " + Coins(1) + "send Example GameStart; wait 1; show; prefs");
@@ -48,7 +48,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J2_TiltAndTouchMoveThePlayerAndItWraps()
+    public void TiltAndTouchMoveThePlayerAndItWraps()
     {
         string tilt = Run.Example(Jump + "show; tilt 0.8 0 0; wait 3; show");
         Assert.Contains("GuiScore: 0", tilt);
@@ -61,7 +61,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J3_TheLevelStreamCarriesThePlayerHigherThanTheLaunch()
+    public void TheLevelStreamCarriesThePlayerHigherThanTheLaunch()
     {
         string output = Run.Example("seed 1; " + Jump + "send Example GameStart; wait 8; show");
         int score = Number(output, @"\nScore: (\d+)");
@@ -72,7 +72,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J4_BouncesCollectCoinsAndApplesGiveALongJump()
+    public void BouncesCollectCoinsAndApplesGiveALongJump()
     {
         string output = Run.Example("seed 1; " + Jump + "send Example GameStart; wait 8; show");
         Assert.Contains("[Speaker] Sound plays jump", output);
@@ -84,7 +84,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J5_GameOverShowsAndSavesTheResult()
+    public void GameOverShowsAndSavesTheResult()
     {
         string output = Run.Example("seed 1; " + Jump + "send Leaderboard OnClick; send Example GameStart; wait 12; show; prefs");
         int height = Number(output, @"ResultScore: Height: (\d+)");
@@ -98,7 +98,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J6_RestartMenuPauseAndExit()
+    public void RestartMenuPauseAndExit()
     {
         string output = Run.Example("seed 1; " + JumpAfterAd + "send Example GameStart; wait 2; send PauseButton OnClick; show; wait 2; show; "
             + "send PauseButton UnPause; wait 10; show; send Example RestartGame; wait 1; show; send PauseButton OnClick; send Example GoToStartPanel; wait 1; show; "
@@ -122,7 +122,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J7_BoostShopFillsSlotsCountsAndRefunds()
+    public void BoostShopFillsSlotsCountsAndRefunds()
     {
         string output = Run.Example(Jump + Store + "send Button1 OnClick; frames 2; send Button1 OnClick; send Button1 OnClick; send Button1 OnClick; "
             + "send Button3 OnClick; frames 2; send Button3 OnClick; send Button2 OnClick; frames 2; send Button6 OnClick; frames 2; show; "
@@ -144,7 +144,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J8_BoostsChangeTheRun()
+    public void BoostsChangeTheRun()
     {
         string output = Run.Example("seed 1; " + Jump + Coins(4) + Store + "send Button5 OnClick; frames 2; send Button6 OnClick; frames 2; "
             + "send Example BackOutStore; send Example GameStart; wait 4; show; key Mouse0; wait 2; show; prefs");
@@ -171,7 +171,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J9_SkinsHatsAndGlassesAreBoughtAndWorn()
+    public void SkinsHatsAndGlassesAreBoughtAndWorn()
     {
         string output = Run.Example(Jump + Store + "send Example StorePanel_Move_to_Skin1; wait 1; send Skin1 OnClick; show; " + Coins(5)
             + "send Skin1 OnClick; send Example StorePanel_Move_to_Skin3; wait 1; send Hat1 OnClick; send Example StorePanel_Move_to_Skin4; "
@@ -187,7 +187,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J10_CoinPacksNeedTheStoreAndArePaidFor()
+    public void CoinPacksNeedTheStoreAndArePaidFor()
     {
         string output = Run.Example(Jump + "send Example DravenexAnimationSwapRightArrowMove; send LargePack OnClick; send Example ExitCash_Shop; "
             + "send Example GoToCashShop1WithPopAnimation; send SmallPack OnClick; send Example DravenexAnimationSwapRightArrowMove; "
@@ -200,7 +200,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J11_FreeCoinsArePaidOnce()
+    public void FreeCoinsArePaidOnce()
     {
         string output = Run.Example(Jump + "send Facebook OnClick; frames 2; send Facebook OnClick; send Twitter OnClick; frames 2; send Twitter OnClick; "
             + "send Rate OnClick; frames 2; send Rate OnClick; send TestAD OnMBEResultReceived CLOSE_FINISHED; wait 2; prefs");
@@ -214,7 +214,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J12_GooglePlayAndAccount()
+    public void GooglePlayAndAccount()
     {
         string output = Run.Example(Jump + "send Achievements OnClick; send Leaderboard OnClick; send GooglePlay OnClick; "
             + "send GooglePlay GoToFullVersionOfTheGame; " + Coins(2) + "prefs; send Account LogOut; prefs; " + Coins(1) + "send Account ResetPP; prefs");
@@ -229,7 +229,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J13_MenuAndSettings()
+    public void MenuAndSettings()
     {
         string output = Run.Example(JumpAfterAd + "send Example ShowSettings; send Example vypnisoundusage; send Example vypnimusic; wait 2; "
             + "send Example TouchControll; send Language Set Slovak; frames 2; show; send Example ShowTutorial; frames 2; show; wait 5; "
@@ -253,7 +253,7 @@ public class JumpTests
     }
 
     [Fact]
-    public void J14_AdsOfTheJumpScene()
+    public void AdsOfTheJumpScene()
     {
         string prefs = Path.GetTempFileName();
         Run.Example(Jump + "send Example ShowTutorial; wait 6; quit", prefs);

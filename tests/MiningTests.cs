@@ -44,7 +44,7 @@ public class MiningTests
     const string BowReady = "grass_dirt=12 grass_sand=5 creper=5 Won=1";
 
     [Fact]
-    public void M1_ShakesMineTheBlockAndTheFourthPopsIt()
+    public void ShakesMineTheBlockAndTheFourthPopsIt()
     {
         string output = Example("frames 2; " + Shake + Ready + Times(4, Shake) + "show; "
             + "send GameManager set_click_mining true; " + Shake + "send GameManager set_click_mining false; "
@@ -61,7 +61,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M2_ClickMiningMinesWithTheSameCooldown()
+    public void ClickMiningMinesWithTheSameCooldown()
     {
         string click = "send ClickMining ClickMine; ";
         string output = Example(Ready + click + "send GameManager set_click_mining true; " + click + click
@@ -72,7 +72,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M3_SwipesTurnTheWheelToTheNextTool()
+    public void SwipesTurnTheWheelToTheNextTool()
     {
         string[] shows = Shows(Example(Ready + "send Menu MenuMoving; wait 1; swipe right; " + Turn + "show; "
             + "send Menu MenuMoving; wait 1; swipe right; " + Turn + Shake + "show; swipe right; " + Turn + "show; "
@@ -87,7 +87,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M4_ToolsUnlockOnceTheSavedCountsReachTheirAmounts()
+    public void ToolsUnlockOnceTheSavedCountsReachTheirAmounts()
     {
         string output = Example(Ready + "swipe right; " + Turn + Shake + "show; swipe left; " + Turn
             + "send stone_gold OOSetManager; " + Times(6, Shake) + "swipe right; " + Turn + Shake + "prefs",
@@ -113,7 +113,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M5_ModifierMenuPicksTheBlockAndLeadsTheTutorial()
+    public void ModifierMenuPicksTheBlockAndLeadsTheTutorial()
     {
         string click = "send ClickMining ClickMine; wait 0.3; ";
         string[] shows = Shows(Example(Ready + "send ModifierManager OnClickModifiers; show; "
@@ -131,7 +131,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M6_SwordHitsAHeadUntilItDies()
+    public void SwordHitsAHeadUntilItDies()
     {
         string output = Example(Ready + Times(4, "swipe right; " + Turn) + Times(4, Shake) + "show; "
             + "send pig OOSetManager; " + Times(4, Shake) + "prefs", SwordReady);
@@ -144,7 +144,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M7_BowShootsArrowsAndKillsTheHead()
+    public void BowShootsArrowsAndKillsTheHead()
     {
         string shot = "longtap start; wait 1; longtap end; wait 1; ";
         string output = Example(Ready + shot + "swipe left; " + Turn + "swipe left; " + Turn + Times(4, shot) + "prefs", BowReady);
@@ -166,7 +166,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M8_FlintAndSteelLightsFiresUntilTheWheelTurns()
+    public void FlintAndSteelLightsFiresUntilTheWheelTurns()
     {
         string output = Example(Ready + Times(3, "swipe right; " + Turn) + Times(6, Shake) + "show; swipe right; " + Turn
             + "swipe left; " + Turn + Shake + "prefs", FlintReady);
@@ -179,7 +179,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M9_PlaceToolPlaysTheChosenBlocksPlaceSound()
+    public void PlaceToolPlaysTheChosenBlocksPlaceSound()
     {
         string[] shows = Shows(Example(Ready + "swipe left; " + Turn + "show; " + Shake + "send place_stone_ice OOSetManager; "
             + Shake + "swipe right; " + Turn + "show", BowReady));
@@ -190,7 +190,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M10_MenusSettingsTutorialsAndExits()
+    public void MenusSettingsTutorialsAndExits()
     {
         string weak = "tilt 0 -1.2 0; frames 1; tilt 0 0 0; frames 12; ";
         string[] shows = Shows(Example(Ready + "send ModifierManager OnClickModifiers; send stone_coal OOSetManager; "
@@ -222,7 +222,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M11_AchievementsUnlockFromSavedCountsOnceSignedIn()
+    public void AchievementsUnlockFromSavedCountsOnceSignedIn()
     {
         string output = Example(Ready + "send Achievements ShowAchievements; wait 3.5; prefs",
             "axeunlocked=1 bowunlocked=1 flintSteelunlocked=1 hoeunlocked=1 shovelunlocked=1 swordunlocked=1 stone_coal=10 "
@@ -239,7 +239,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M12_ShareRateAndCreditsReachThePhone()
+    public void ShareRateAndCreditsReachThePhone()
     {
         string output = Example("send Share OpenShare; send Rate RateMiner; send Credits GoToPaperCutedLink; "
             + "send Credits GoOzoLink; send Credits RateMiner");
@@ -251,7 +251,7 @@ public class MiningTests
     }
 
     [Fact]
-    public void M13_AdsFollowTheShippedSettings()
+    public void AdsFollowTheShippedSettings()
     {
         string swipes = Times(10, "swipe right; frames 30; ");
         Assert.Contains("[AdMob] interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID (keywords: game, toy, sport, mobile)", Example("wait 2"));
