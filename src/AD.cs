@@ -6,7 +6,7 @@ using UnityEngine;
 	public bool FyberAlreadyInited;
 	public UILabel text;
 
-		private int switcher;
+		private int chartboostFailures;
 		private bool runujem;
 
 		private SponsorPay.SponsorPayPlugin sponsorPayPlugin;
@@ -361,9 +361,9 @@ using UnityEngine;
                 else
                 {
                     // The third and later Chartboost failures play a Fyber video instead. Before
-                    // that, switcher counts up; for example, failures 1 and 2 only raise it to 1
-                    // and 2.
-                    if (switcher >= 2)
+                    // that, chartboostFailures counts up; for example, failures 1 and 2 only raise
+                    // it to 1 and 2.
+                    if (chartboostFailures >= 2)
                     {
                         if (ADD.Debuging)
                         {
@@ -381,7 +381,7 @@ using UnityEngine;
                         {
                             Debug.Log("swither++");
                         }
-                        switcher = switcher + 1;
+                        chartboostFailures = chartboostFailures + 1;
                     }
                 }
                 break;

@@ -36,18 +36,18 @@ public class AudioManager : Singleton<AudioManager>
 
         // The pitch goes to the channel that takes the clip: the requested one, or channel 0 when
         // that one is busy.
-        var i = _____AudioChanels_____[(int) chanel];
+        var source = _____AudioChanels_____[(int) chanel];
         // An idle channel takes the new clip; a busy one is left untouched.
-        if (!i.isPlaying)
+        if (!source.isPlaying)
         {
-            i.pitch = Pitch;
-            i.clip = clip;
+            source.pitch = Pitch;
+            source.clip = clip;
             if (Delay != 0)
             {
-                i.PlayDelayed(Delay);
+                source.PlayDelayed(Delay);
             }
             else
-                i.Play();
+                source.Play();
         }
         else
         {

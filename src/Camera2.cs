@@ -61,14 +61,14 @@ public class Camera2 : MonoBehaviour
         float TargetY;
 		// Abs makes the value never negative, so only the upper bound of 200 ever applies.
 		float velocity = Mathf.Clamp (Mathf.Abs(player_rigidbody.velocity.y * VelocitiMultiplier), -200f, 200f);
-		float render = Smoothing * velocity;
+		float followRate = Smoothing * velocity;
 
 		// At velocity 0 the offset is yMargin, and at 25 it is twice that; Lerp clamps t, so
 		// falling speeds give just yMargin.
 		TargetY = Mathf.Lerp (yMargin, yMargin * 2f, player_rigidbody.velocity.y / 25) ;
         // Example: Smoothing 0.01 and scaled velocity 50 give t = 0.5, which closes half the gap
         // each physics step.
-        float NewYPosition = Mathf.Lerp(transform.position.y,                                         player.position.y + TargetY, render);//yPosition
+        float NewYPosition = Mathf.Lerp(transform.position.y,                                         player.position.y + TargetY, followRate);//yPosition
         transform.position = new Vector3(transform.position.x, NewYPosition, transform.position.z);
     }
 

@@ -126,7 +126,7 @@ public class DravenexGame : MonoBehaviour
         // Lazily looks up the component on the object named "Example"; throws if that object or
         // component is absent, and caches nothing on failure, so every later access retries the
         // lookup.
-        get { return m_Singleton ?? (m_Singleton =(DravenexGame) GameObject.Find("Example").GetComponent("DravenexGame")); }
+        get { return m_Singleton ?? (m_Singleton = GameObject.Find("Example").GetComponent<DravenexGame>()); }
     }
 
     void Update()
@@ -223,7 +223,7 @@ public class DravenexGame : MonoBehaviour
         // GameStart; it is never unsubscribed, so a second Start on the same instance would make
         // it run twice.
         ResetGame += GameStart;
-        nguiexample = gameObject.GetComponent("NGUIExample") as NGUIExample;
+        nguiexample = gameObject.GetComponent<NGUIExample>();
     }
 
     public void ShowTutorial()
@@ -299,8 +299,7 @@ public class DravenexGame : MonoBehaviour
 
     private void ItweenSucks(float value)
     {
-        var finalvalue = (int) value;
-        CoinsText.text = finalvalue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        CoinsText.text = ((int) value).ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public void ChangeTitleColor(Color32 color)

@@ -109,8 +109,7 @@ public class flintSteel : MonoBehaviour
         // so later cycles run from frame 1, and only StopAllCoroutines ends it.
         for (int i = 0; i < FireSprites.Length; i++)
         {
-            Sprite firesprite = FireSprites[i];
-            sr.sprite = firesprite;
+            sr.sprite = FireSprites[i];
             if (i == FireSprites.Length - 1)
             {
                 i = 0;

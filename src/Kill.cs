@@ -48,11 +48,11 @@ public class Kill : MonoBehaviour
         }
         else
         {
-            AudioClip[] HitSouds = Singleton<AudioManager>.I.GetHitSounds(Singleton<ModifierManager>.I.ActieveHead);
-            if (HitSouds.Length != 0)
+            AudioClip[] HitSounds = Singleton<AudioManager>.I.GetHitSounds(Singleton<ModifierManager>.I.ActieveHead);
+            if (HitSounds.Length != 0)
             {
-                AudioClip Sond = HitSouds[UnityEngine.Random.Range(0, HitSouds.Length)];
-                Singleton<AudioManager>.I.Play(Sond, Chanel.Dig, true, 0f);
+                AudioClip HitSound = HitSounds[UnityEngine.Random.Range(0, HitSounds.Length)];
+                Singleton<AudioManager>.I.Play(HitSound, Chanel.Dig, true, 0f);
             }
         }
     }

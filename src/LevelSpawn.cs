@@ -18,7 +18,7 @@ public class LevelSpawn : MonoBehaviour {
 	public List<level> PlatformsPresets = new List<level>();
 
 	public static int Score = 0;
-	int OldScore;
+	int NewScore;
 
 	SpawnPool platformSpawnPool;
 	
@@ -113,10 +113,10 @@ public class LevelSpawn : MonoBehaviour {
 
 	void Update () {
 		// Score is the straight-line distance from the world origin and only ever goes up.
-		OldScore = (int)Vector2.Distance(new Vector2(transform.position.x, transform.position.y),Vector2.zero);
-        if (OldScore > Score)
+		NewScore = (int)Vector2.Distance(new Vector2(transform.position.x, transform.position.y),Vector2.zero);
+        if (NewScore > Score)
         {
-            Score = OldScore;
+            Score = NewScore;
             if (scoreshower.i)
             {
                 scoreshower.i.UpdateScore();

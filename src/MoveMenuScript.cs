@@ -12,7 +12,7 @@ public class MoveMenuScript : MonoBehaviour
     public Vector3 to;
     Vector3 from;
     public bool log;
-    bool flag;
+    bool pausedMining;
     public GameObject SettingsTut;
     public Image handle;
     public static bool left = true;
@@ -33,11 +33,11 @@ public class MoveMenuScript : MonoBehaviour
             iTween.MoveTo(gameObject, iTween.Hash("position", to, "oncomplete", "somright",
                 "islocal", true, "time", .5f, "easetype", iTween.EaseType.easeOutCubic));
             Singleton<GameManager>.I.MenuOpen = true;
-            // Mining is paused while the menu is open only if it was running; flag remembers that
-            // so closing restores it and nothing else.
+            // Mining is paused while the menu is open only if it was running; pausedMining
+            // remembers that so closing restores it and nothing else.
             if (Singleton<GameManager>.I.click_mining && Singleton<GameManager>.I.canMine) {
                 Singleton<GameManager>.I.canMine = false;
-                flag = true;
+                pausedMining = true;
             }
         }
         else if (!left)
@@ -45,9 +45,9 @@ public class MoveMenuScript : MonoBehaviour
             iTween.MoveTo(gameObject, iTween.Hash("position", from, "oncomplete", "somright",
                 "islocal", true, "time", .5f,"easetype", iTween.EaseType.easeOutCubic));
             Singleton<GameManager>.I.MenuOpen = false;
-            if (flag) {
+            if (pausedMining) {
                 Singleton<GameManager>.I.canMine = true;
-                flag = false;
+                pausedMining = false;
             }
         }
     }

@@ -38,15 +38,15 @@ public class NGUIExample : MonoBehaviour
 	public GameObject GamePausedPanel;
 	public GameObject FreeCoins;
 	
-	bool randombool =false;
+	bool restartStarted =false;
 
 	public AudioSource audiowindu;
 	test testscript;
 	Camera maincamera;
 
-	bool switcher2;
-	bool switcher;
-	bool swag;
+	bool soundMuted;
+	bool settingsShown;
+	bool touchControlOn;
 	public   AudioSource MenuMusicObject;
 	bool fromresult;
 	
@@ -604,36 +604,36 @@ public void vypnisound(bool onoff)
 }
 
 	/// <summary>
-	/// switcher2 is not loaded from the saved setting, so the first call in a session always mutes.
+	/// soundMuted is not loaded from the saved setting, so the first call in a session always mutes.
 	/// </summary>
 	public void vypnisoundusage()
 	{
-		if(switcher2==false)
+		if(soundMuted==false)
 		{
 			vypnisound(true);
-			switcher2=!switcher2;
+			soundMuted=!soundMuted;
 		}else
 		{
-			if(switcher2==true)
+			if(soundMuted==true)
 			{vypnisound(false);
-				switcher2=!switcher2;}
+				soundMuted=!soundMuted;}
 		}
 	}
 /// <summary>
-/// switcher tracks panel visibility and starts false, so the first call opens the panel.
+/// settingsShown tracks panel visibility and starts false, so the first call opens the panel.
 /// </summary>
 public void ShowSettings()
 {
-	if(switcher==true)
+	if(settingsShown==true)
 	{
 		SettingsPanel.SetActive(false);
-		switcher=!switcher;
+		settingsShown=!settingsShown;
 
 	}else
 	{
-		if(switcher==false)
+		if(settingsShown==false)
 		{ SettingsPanel.SetActive(true);
-			switcher=!switcher;}
+			settingsShown=!settingsShown;}
 	}
 }
 /// <summary>
@@ -643,20 +643,20 @@ public void ShowSettings()
 public void TouchControll()
 {	  
 	
-	if(swag==false)
+	if(touchControlOn==false)
 	{
 		DravenexGame.instanciate.TouchControll=true;
 		X1.SetActive(true);
 		testscript.moveSpeed=220;
-		swag=!swag;
+		touchControlOn=!touchControlOn;
 	}else
 	{
-		if(swag==true)
+		if(touchControlOn==true)
 		{
 			DravenexGame.instanciate.TouchControll=false;
 			X1.SetActive(false);
 			testscript.moveSpeed=14;
-			swag=!swag;
+			touchControlOn=!touchControlOn;
 		}
 	}
 }
@@ -740,12 +740,12 @@ public void Awake()
 }
 void Update()
 {
-	// randombool makes this fire once per scene load, and only when the scene was entered as a
+	// restartStarted makes this fire once per scene load, and only when the scene was entered as a
 	// restart.
-	if(randombool==false&&Container.resetlevel==1)
+	if(restartStarted==false&&Container.resetlevel==1)
 	{
 		DravenexGame.instanciate.testscript.Startt=true;
-		randombool=true	;
+		restartStarted=true	;
 
 	}
 	// Runs every frame, so the four on-screen arrows always match TouchControll whoever changed

@@ -29,10 +29,10 @@ public class RotatePoint : IRotatePoint
 
     protected virtual void FireOnStartRotating()
     {
-        var points = OnStartRotate;
-        if (points != null)
+        var handler = OnStartRotate;
+        if (handler != null)
         {
-            points(this, EventArgs.Empty);
+            handler(this, EventArgs.Empty);
         }
         // Set after listeners run, so handlers of the start event still see IsRotating as false.
         IsRotating = true;
@@ -40,10 +40,10 @@ public class RotatePoint : IRotatePoint
 
     protected virtual void FireOnFinishRotating()
     {
-        var points = OnFinishRotate;
-        if (points != null)
+        var handler = OnFinishRotate;
+        if (handler != null)
         {
-            points(this, EventArgs.Empty);
+            handler(this, EventArgs.Empty);
         }
         // Cleared after listeners run, so a turn requested from a finish handler is ignored.
         IsRotating = false;
@@ -51,15 +51,15 @@ public class RotatePoint : IRotatePoint
 
     Vector3 GetRotation(direction direction)
     {
-        var a = transform.rotation.eulerAngles.y;
+        var angle = transform.rotation.eulerAngles.y;
         // One step is 360 divided by the tool count, for example 8 tools give 45 degrees.
-        var b = 360f / Singleton<GameManager>.I.Tools.Length;
+        var step = 360f / Singleton<GameManager>.I.Tools.Length;
         switch (direction)
         {
             case direction.left:
-                return Vector3.up * (a + b);
+                return Vector3.up * (angle + step);
             case direction.right:
-                return Vector3.up * (a - b);
+                return Vector3.up * (angle - step);
         }
 
         Debug.LogError("BAD DIRECTION.I can only retrun rotation left&right");

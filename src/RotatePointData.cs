@@ -13,8 +13,6 @@ public class RotatePointData
     /// </summary>
     public int PocetStran { get; set; }
 
-    private float _radius;
-
     /// <summary>
     /// Recomputed on every read from PocetStran. For example, 4 gives 4 × 1.1871428 = 4.7485712,
     /// and 0 gives 0.
@@ -23,8 +21,7 @@ public class RotatePointData
     {
         get
         {
-            _radius = PocetStran * 1.1871428f;
-            return _radius;
+            return PocetStran * 1.1871428f;
         }
     }
 }

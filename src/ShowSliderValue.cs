@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class ShowSliderValue : MonoBehaviour
 {
     float delta;
-    bool flag;
+    bool deltaSet;
     public void UpdateLabel(float value)
     {
         Text label = GetComponent<Text>();
@@ -21,10 +21,10 @@ public class ShowSliderValue : MonoBehaviour
         // Stores the gap between 1 and the initial peak level, which each later slider value is
         // shifted by.
         delta = (1f - Singleton<GameManager>.I.peakLevel);
-        flag = true;
+        deltaSet = true;
     }
     void UpdateSensitivity(float value) {
-        if (!flag) {
+        if (!deltaSet) {
             return;
         }
         // For example, a peak level of -0.5 gives delta 1.5, so slider 0.3 sets peakLevel to 1.8.

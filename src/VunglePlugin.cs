@@ -12,7 +12,7 @@ public class VunglePlugin : MonoBehaviour
 		AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
 		// The receiver is passed by GameObject name, so that object must keep a unique name and
 		// stay alive for any messages sent back to it.
-		androidJavaObject.Call("ADInit",new object[]{ ID ,gameobjectname.name.ToString()});
+		androidJavaObject.Call("ADInit",new object[]{ ID ,gameobjectname.name});
 	}
 	
 	

@@ -185,7 +185,7 @@ public class bow : MonoBehaviour
 
         if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
         {
-            SA.Common.Models.Result result2 = SA_Singleton<GooglePlayManager>.instance.IncrementAchievementById("YOUR_ACHIEVEMENT_ID", 1);
+            SA_Singleton<GooglePlayManager>.instance.IncrementAchievementById("YOUR_ACHIEVEMENT_ID", 1);
         }
 
         Vector3 destinationPoint;
@@ -218,10 +218,10 @@ public class bow : MonoBehaviour
         if (Singleton<GameManager>.I.BlockData.NumberOfMines < Singleton<ModifierManager>.I.HitsToKill
             && Singleton<ModifierManager>.I.ActieveHead != headr.nothing)
         {
-            AudioClip[] HitSouds = Singleton<AudioManager>.I.GetHitSounds(Singleton<ModifierManager>.I.ActieveHead);
-            if (HitSouds.Length != 0)
+            AudioClip[] HitSounds = Singleton<AudioManager>.I.GetHitSounds(Singleton<ModifierManager>.I.ActieveHead);
+            if (HitSounds.Length != 0)
             {
-                AudioClip HitSound = HitSouds[UnityEngine.Random.Range(0, HitSouds.Length)];
+                AudioClip HitSound = HitSounds[UnityEngine.Random.Range(0, HitSounds.Length)];
                 Singleton<AudioManager>.I.Play(HitSound, (Singleton<AudioManager>.I.GetChannel(Chanel.Dig).isPlaying ? Chanel.Pop : Chanel.Dig), false, Delay);
             }
         }
@@ -236,10 +236,10 @@ public class bow : MonoBehaviour
             }
             else
             {
-                AudioClip[] HitSouds = Singleton<AudioManager>.I.GetHitSounds(Singleton<ModifierManager>.I.ActieveHead);
-                if (HitSouds.Length != 0 && deathSounds != null)
+                AudioClip[] HitSounds = Singleton<AudioManager>.I.GetHitSounds(Singleton<ModifierManager>.I.ActieveHead);
+                if (HitSounds.Length != 0 && deathSounds != null)
                 {
-                    AudioClip HitSound = HitSouds[UnityEngine.Random.Range(0, HitSouds.Length)];
+                    AudioClip HitSound = HitSounds[UnityEngine.Random.Range(0, HitSounds.Length)];
                     Singleton<AudioManager>.I.Play(HitSound, (Singleton<AudioManager>.I.GetChannel(Chanel.Dig).isPlaying ? Chanel.Pop : Chanel.Dig), false, Delay);
                 }
             }

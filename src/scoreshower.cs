@@ -30,22 +30,22 @@ public class scoreshower : MonoBehaviour {
         // Looked up by name on first use.
         if(spitecoinu == null){NajdimiGO();}
 
-        int int_temp = testscript.Coins;
+        int coins = testscript.Coins;
 
         // The coin icon moves right as digits are added: below 100 at x 60, 100 to 999 at 72, 1000
         // and up at 82.
-        if(int_temp < 100){
+        if(coins < 100){
            
 			spitecoinu.transform.localPosition = new Vector3(60,-2,0);
         }
 
-        if (int_temp >= 100)
+        if (coins >= 100)
         {
             
             spitecoinu.transform.localPosition = new Vector3(72, -2, 0);
         }
 
-        if (int_temp >= 1000)
+        if (coins >= 1000)
         {
            
             spitecoinu.transform.localPosition = new Vector3(82, -2, 0);

@@ -63,7 +63,7 @@ public class test : MonoBehaviour
 	public float predosla;
 	public AnimatorStateInfo stateInfo;
 	public bool stopDeadAnim;
-	private bool switchh;
+	private bool skinApplied;
 	private bool zahraneMAX;
 	private bool zahraneRECENT;
 
@@ -75,7 +75,7 @@ public class test : MonoBehaviour
 	public left left2;
 	public right rigt2;
 	private bool CanJumpBoost = false;
-	private GameObject LastGooo, Recorddd;
+	private GameObject LastMarker, RecordMarker;
 
 	public float lerpeed;
 	public static float CameraDeady;
@@ -197,11 +197,11 @@ public class test : MonoBehaviour
 
 	private void LateUpdate()
 	{
-		if (!switchh)
+		if (!skinApplied)
 		{
 			SpriteGO.GetComponent<Skins>().ApplySkin(PlayerPrefs.GetInt("Skin", 0));
 			SpriteGO.GetComponent<Skins>().ApplyHeadSkin(PlayerPrefs.GetInt("Hat", 0));
-			switchh = true;
+			skinApplied = true;
 		}
 		// The player is teleported only once its whole collider is past the edge: the bound is
 		// WorldWidth plus the collider's half width, and WorldWidth / 100 * 100 equals WorldWidth.
@@ -229,8 +229,8 @@ public class test : MonoBehaviour
 			// Reset clears it.
 			if (transform.position.y > RecentScoreY && RecentScoreY != -100)
 			{
-				if (LastGooo != null)
-					LastGooo.GetComponent<SpriteRenderer>().enabled = false;
+				if (LastMarker != null)
+					LastMarker.GetComponent<SpriteRenderer>().enabled = false;
 				PlayAudio(0);
 				zahraneRECENT = true;
 			}
@@ -238,8 +238,8 @@ public class test : MonoBehaviour
 		if (!zahraneMAX)
 			if (transform.position.y > MaxScoreY && MaxScoreY != -100)
 			{
-				if (Recorddd != null)
-					Recorddd.GetComponent<SpriteRenderer>().enabled = false;
+				if (RecordMarker != null)
+					RecordMarker.GetComponent<SpriteRenderer>().enabled = false;
 				PlayAudio(1);
 				zahraneMAX = true;
 			}
@@ -423,15 +423,15 @@ public class test : MonoBehaviour
 				rigidbody2D.velocity = new Vector2(-moveSpeed*Time.deltaTime, rigidbody2D.velocity.y);
 			}
 		}
-		float hey = rigidbody2D.transform.position.y; 
+		float height = rigidbody2D.transform.position.y; 
 
 		// predosla holds the height from the previous physics step. Not rising means falling: the
 		// edge collider is switched on only then, so the player can pass up through platforms and
 		// land on them from above.
-		if (predosla >= hey)
+		if (predosla >= height)
 		{
 			rigidbody2D.drag = downDrag; 
-			predosla = hey;
+			predosla = height;
 			gameObject.GetComponent<EdgeCollider2D>().enabled = true;
 			// The trails shorten by 0.07 s per physics step while falling, so a 1 s trail is gone
 			// after about 15 steps.
@@ -444,14 +444,14 @@ public class test : MonoBehaviour
 			apple.InApple = false;
 		}
 
-		if (predosla < hey)
+		if (predosla < height)
 		{
 			rigidbody2D.drag = UpDrag;
-			predosla = hey;
+			predosla = height;
 			gameObject.GetComponent<EdgeCollider2D>().enabled = false;
 		}
 		// Gravity depends on height: downGravity applies at or below zero, UpGravity above it.
-		if (hey <= 0)
+		if (height <= 0)
 			rigidbody2D.gravityScale = downGravity;
 		else
 			rigidbody2D.gravityScale = UpGravity;
@@ -539,22 +539,22 @@ public class test : MonoBehaviour
 
 	private void SpawnLastGO()
 	{
-		LastGooo = new GameObject("LastGO");
-		LastGooo.transform.position = new Vector2(WorldWidth, RecentScoreY);
-		var vypustac = LastGooo.AddComponent<SpriteRenderer>();
-		vypustac.sprite = LastGO;
-		vypustac.sortingLayerName = "player";
-		vypustac.sortingOrder = 1;
+		LastMarker = new GameObject("LastGO");
+		LastMarker.transform.position = new Vector2(WorldWidth, RecentScoreY);
+		var markerRenderer = LastMarker.AddComponent<SpriteRenderer>();
+		markerRenderer.sprite = LastGO;
+		markerRenderer.sortingLayerName = "player";
+		markerRenderer.sortingOrder = 1;
 	}
 
 	private void SpawnRecord()
 	{
-		Recorddd = new GameObject("Record");
-		Recorddd.transform.position = new Vector2(WorldWidth, MaxScoreY);
-		var vypustac = Recorddd.AddComponent<SpriteRenderer>();
-		vypustac.sprite = Record;
-		vypustac.sortingLayerName = "player";
-		vypustac.sortingOrder = 1;
+		RecordMarker = new GameObject("Record");
+		RecordMarker.transform.position = new Vector2(WorldWidth, MaxScoreY);
+		var markerRenderer = RecordMarker.AddComponent<SpriteRenderer>();
+		markerRenderer.sprite = Record;
+		markerRenderer.sortingLayerName = "player";
+		markerRenderer.sortingOrder = 1;
 	}
 
 	/// <summary>
@@ -607,16 +607,16 @@ public class test : MonoBehaviour
 		// sounds do not play at almost the same spot.
 		if ((Mathf.Abs(RecentScoreY - MaxScoreY)) < 10)
 		{
-			Recorddd.GetComponent<SpriteRenderer>().enabled = true;
-			Recorddd.transform.position = new Vector2(WorldWidth, MaxScoreY);
+			RecordMarker.GetComponent<SpriteRenderer>().enabled = true;
+			RecordMarker.transform.position = new Vector2(WorldWidth, MaxScoreY);
 			zahraneMAX = false;
 		}
 		else
 		{
-			Recorddd.GetComponent<SpriteRenderer>().enabled = true;
-			LastGooo.GetComponent<SpriteRenderer>().enabled = true;
-			LastGooo.transform.position = new Vector2(WorldWidth, RecentScoreY);
-			Recorddd.transform.position = new Vector2(WorldWidth, MaxScoreY);
+			RecordMarker.GetComponent<SpriteRenderer>().enabled = true;
+			LastMarker.GetComponent<SpriteRenderer>().enabled = true;
+			LastMarker.transform.position = new Vector2(WorldWidth, RecentScoreY);
+			RecordMarker.transform.position = new Vector2(WorldWidth, MaxScoreY);
 			zahraneMAX = false;
 			zahraneRECENT = false;
 		}
@@ -871,12 +871,10 @@ public class test : MonoBehaviour
 		int Hmuch = 20;
 		if (diff == "Medium")
 			JumpingTime = 29;
-		Hmuch = 20;
 		if (diff == "Hard")
 			JumpingTime = 35;
 		if (diff == "Low")
 			JumpingTime = 21;
-		Hmuch = 20;
 		// The boost lasts a number of frames, not seconds: 290 for Medium, 350 for Hard and 210
 		// for Low. Frame-tap jumps are blocked for the whole time.
 		for (int i = 0; i < JumpingTime*10; i++)
