@@ -43,7 +43,7 @@ public class DravenexClickandDrop :MonoBehaviour
 			Moveobj.transform.GetChild(2).gameObject.SetActive(true);
 			if(Moveobj.tag == "MenuMoveObj1")
 			{
-				if(DravenexGame.instanciate.pocet_boost_1 < 2)
+				if(DravenexGame.instanciate.pocet_boost_1 < DravenexGame.Maximum_Boostu_1)
 				{
 					DravenexGame.instanciate.pocet_boost_1 = DravenexGame.instanciate.pocet_boost_1 +1;
 					
@@ -55,7 +55,7 @@ public class DravenexClickandDrop :MonoBehaviour
 			
 			else if(Moveobj.tag == "MenuMoveObj2")
 			{
-				if(DravenexGame.instanciate.pocet_boost_2 <3)
+				if(DravenexGame.instanciate.pocet_boost_2 < DravenexGame.Maximum_Boostu_2)
 				{
 					DravenexGame.instanciate.pocet_boost_2 = DravenexGame.instanciate.pocet_boost_2 +1;
 					
@@ -66,7 +66,7 @@ public class DravenexClickandDrop :MonoBehaviour
 			
 			else if(Moveobj.tag == "MenuMoveObj3")
 			{
-				if(DravenexGame.instanciate.pocet_boost_3 <1)
+				if(DravenexGame.instanciate.pocet_boost_3 < DravenexGame.Maximum_Boostu_3)
 				{
 					DravenexGame.instanciate.pocet_boost_3 = DravenexGame.instanciate.pocet_boost_3 +1;
 					
@@ -77,7 +77,7 @@ public class DravenexClickandDrop :MonoBehaviour
 			
 			else if(Moveobj.tag == "MenuMoveObj4")
 			{
-				if(DravenexGame.instanciate.pocet_boost_4 <3)
+				if(DravenexGame.instanciate.pocet_boost_4 < DravenexGame.Maximum_Boostu_4)
 				{
 					DravenexGame.instanciate.pocet_boost_4 = DravenexGame.instanciate.pocet_boost_4 +1;
 					
@@ -88,7 +88,7 @@ public class DravenexClickandDrop :MonoBehaviour
 			
 			else if(Moveobj.tag == "MenuMoveObj5")
 			{
-				if(DravenexGame.instanciate.pocet_boost_5 <3)
+				if(DravenexGame.instanciate.pocet_boost_5 < DravenexGame.Maximum_Boostu_5)
 				{
 					DravenexGame.instanciate.pocet_boost_5 = DravenexGame.instanciate.pocet_boost_5 +1;
 					
@@ -99,7 +99,7 @@ public class DravenexClickandDrop :MonoBehaviour
 			
 			else if(Moveobj.tag == "MenuMoveObj6")
 			{
-				if(DravenexGame.instanciate.pocet_boost_6 <2)
+				if(DravenexGame.instanciate.pocet_boost_6 < DravenexGame.Maximum_Boostu_6)
 				{
 					DravenexGame.instanciate.pocet_boost_6 = DravenexGame.instanciate.pocet_boost_6 +1;
 					

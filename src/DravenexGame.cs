@@ -11,12 +11,12 @@ using UnionAssets.FLE;
 public class DravenexGame : MonoBehaviour
 {
     public static string leaderboardName = "leaderboard_height";
-    public const int Maximum_Boostu_1 = 3;
+    public const int Maximum_Boostu_1 = 2;
     public const int Maximum_Boostu_2 = 3;
     public const int Maximum_Boostu_3 = 1;
     public const int Maximum_Boostu_4 = 3;
     public const int Maximum_Boostu_5 = 3;
-    public const int Maximum_Boostu_6 = 3;
+    public const int Maximum_Boostu_6 = 2;
 
     public int Item1_cost = 300;
     public int Item2_cost = 20;
@@ -578,33 +578,32 @@ public class DravenexGame : MonoBehaviour
 // Achievement
         if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)
         {
-            GooglePlayManager.instance.IncrementAchievementById("CgkI_IiShZICEAIQCQ", 1);
+            GooglePlayManager.instance.IncrementAchievementById(DravenexGooglePlay.achievement_Gamer, 1);
 
-            // Thresholds match the score_potrebne values in DravenexGooglePlay; they are checked
-            // independently, so one high run unlocks every lower tier.
-            if (score <= 210)
+            // The thresholds are checked independently, so one high run unlocks every lower tier.
+            if (score <= DravenexGooglePlay.score_potrebne_na_achievement_Loser)
             {
-                GooglePlayManager.instance.UnlockAchievement("achievement_loser");
+                GooglePlayManager.instance.UnlockAchievement(DravenexGooglePlay.achievement_Loser_name);
             }
-            if (score >= 7000)
+            if (score >= DravenexGooglePlay.score_potrebne_na_achievement_Skybreaker)
             {
-                GooglePlayManager.instance.UnlockAchievement("achievement_skybreaker");
+                GooglePlayManager.instance.UnlockAchievement(DravenexGooglePlay.achievement_Skybreaker_name);
             }
-            if (score >= 10000)
+            if (score >= DravenexGooglePlay.score_potrebne_na_achievement_Spaceflight)
             {
-                GooglePlayManager.instance.UnlockAchievement("achievement_spaceflight");
+                GooglePlayManager.instance.UnlockAchievement(DravenexGooglePlay.achievement_Spaceflight_name);
             }
-            if (score >= 15000)
+            if (score >= DravenexGooglePlay.score_potrebne_na_achievement_Spaceman)
             {
-                GooglePlayManager.instance.UnlockAchievement("achievement_spaceman");
+                GooglePlayManager.instance.UnlockAchievement(DravenexGooglePlay.achievement_Spaceman_name);
             }
-            if (score >= 25000)
+            if (score >= DravenexGooglePlay.score_potrebne_na_achievement_Unstoppable)
             {
-                GooglePlayManager.instance.UnlockAchievement("achievement_unstoppable");
+                GooglePlayManager.instance.UnlockAchievement(DravenexGooglePlay.achievement_Unstoppable_name);
             }
-            if (score >= 20000)
+            if (score >= DravenexGooglePlay.score_potrebne_na_achievement_Where_is_my_spaceship)
             {
-                GooglePlayManager.instance.UnlockAchievement("achievement_where_is_my_spaceship");
+                GooglePlayManager.instance.UnlockAchievement(DravenexGooglePlay.achievement_Where_is_my_spaceship_name);
             }
             // These kill-based achievements are compared against coins from the run, not kills.
             if (coins >= DravenexGooglePlay.kills_potrebne_na_achievement_Hunter)

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Achievement ids, names and thresholds; DravenexGame checks the score and kill values in its own code.
+/// Achievement ids, names and thresholds, which DravenexGame.GameOver checks.
 /// </summary>
 public class DravenexGooglePlay : MonoBehaviour
 {
