@@ -13,7 +13,7 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 	
 	private void Awake()
 	{
-		this.InitialPosition = base.gameObject.transform.localPosition;
+		InitialPosition = gameObject.transform.localPosition;
 	}
 	
 	
@@ -23,18 +23,18 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 	/// </summary>
 	private void OnClick()
 	{
-		base.transform.localPosition = this.InitialPosition;
+		transform.localPosition = InitialPosition;
 		// The GameObject tag picks which of the six boost slots this item is; an untagged or
 		// differently tagged item is only moved back, with no refund.
-		if (base.gameObject.tag == "MenuMoveObj1")
+		if (gameObject.tag == "MenuMoveObj1")
 		{
 			// The third child holds the count badge, so the item's child order must keep it at
 			// index 2 and it must contain a UILabel.
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
 				// Each slot writes its own count into its badge before hiding it.
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			// The refund is count times unit cost, e.g. 3 boosts at 50 each lower total_cost by
 			// 150; it must run before the count is cleared, or the refund would be 0.
@@ -44,56 +44,56 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 			// the reset.
 			DravenexGame.instanciate.Button1.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj2")
+		else if (gameObject.tag == "MenuMoveObj2")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_2.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_2.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_2 * DravenexGame.instanciate.Item2_cost;
 			DravenexGame.instanciate.pocet_boost_2 = 0;
 			DravenexGame.instanciate.Button2.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj3")
+		else if (gameObject.tag == "MenuMoveObj3")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_3.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_3.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_3 * DravenexGame.instanciate.Item3_cost;
 			DravenexGame.instanciate.pocet_boost_3 = 0;
 			DravenexGame.instanciate.Button3.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj4")
+		else if (gameObject.tag == "MenuMoveObj4")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_4.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_4.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_4 * DravenexGame.instanciate.Item4_cost;
 			DravenexGame.instanciate.pocet_boost_4 = 0;
 			DravenexGame.instanciate.Button4.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj5")
+		else if (gameObject.tag == "MenuMoveObj5")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_5.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_5.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_5 * DravenexGame.instanciate.Item5_cost;
 			DravenexGame.instanciate.pocet_boost_5 = 0;
 			DravenexGame.instanciate.Button5.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj6")
+		else if (gameObject.tag == "MenuMoveObj6")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_6.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_6.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_6 * DravenexGame.instanciate.Item6_cost;
 			DravenexGame.instanciate.pocet_boost_6 = 0;
@@ -108,13 +108,13 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 	/// </summary>
 	public void resetpositionmanualy()
 	{
-		base.transform.localPosition = this.InitialPosition;
-		if (base.gameObject.tag == "MenuMoveObj1")
+		transform.localPosition = InitialPosition;
+		if (gameObject.tag == "MenuMoveObj1")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_1.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			// Same ordering rule as in OnClick: subtract using the current count, then set it to
 			// zero.
@@ -122,56 +122,56 @@ public class DravenexBackToInitialPosition : MonoBehaviour
 			DravenexGame.instanciate.pocet_boost_1 = 0;
 			DravenexGame.instanciate.Button1.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj2")
+		else if (gameObject.tag == "MenuMoveObj2")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_2.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_2.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_2 * DravenexGame.instanciate.Item2_cost;
 			DravenexGame.instanciate.pocet_boost_2 = 0;
 			DravenexGame.instanciate.Button2.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj3")
+		else if (gameObject.tag == "MenuMoveObj3")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_3.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_3.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_3 * DravenexGame.instanciate.Item3_cost;
 			DravenexGame.instanciate.pocet_boost_3 = 0;
 			DravenexGame.instanciate.Button3.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj4")
+		else if (gameObject.tag == "MenuMoveObj4")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_4.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_4.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_4 * DravenexGame.instanciate.Item4_cost;
 			DravenexGame.instanciate.pocet_boost_4 = 0;
 			DravenexGame.instanciate.Button4.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj5")
+		else if (gameObject.tag == "MenuMoveObj5")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_5.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_5.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_5 * DravenexGame.instanciate.Item5_cost;
 			DravenexGame.instanciate.pocet_boost_5 = 0;
 			DravenexGame.instanciate.Button5.GetComponent<DravenexClickandDrop>().dontdostuff = false;
 		}
-		else if (base.gameObject.tag == "MenuMoveObj6")
+		else if (gameObject.tag == "MenuMoveObj6")
 		{
-			if (base.gameObject.transform.GetChild(2).gameObject.activeSelf)
+			if (gameObject.transform.GetChild(2).gameObject.activeSelf)
 			{
-				base.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_6.ToString();
-				base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+				gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = DravenexGame.instanciate.pocet_boost_6.ToString();
+				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 			}
 			DravenexGame.instanciate.total_cost -= DravenexGame.instanciate.pocet_boost_6 * DravenexGame.instanciate.Item6_cost;
 			DravenexGame.instanciate.pocet_boost_6 = 0;
