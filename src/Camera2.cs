@@ -116,10 +116,10 @@ public class Camera2 : MonoBehaviour
     {
         // The coroutine keeps the old value and restores it, so triple smoothing lasts only half a
         // second.
-        float actualSmooting = Smoothing;
-        Smoothing = actualSmooting * 3;
+        float actualSmoothing = Smoothing;
+        Smoothing = actualSmoothing * 3;
         yield return new WaitForSeconds(.5f);
-        Smoothing = actualSmooting;
+        Smoothing = actualSmoothing;
     }
 
 	void OnTriggerEnter2D(Collider2D other)

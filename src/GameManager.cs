@@ -82,14 +82,14 @@ public class GameManager : Singleton<GameManager>
         // frame, and a quick jolt stands out against it.
         avrgAcc = Vector3.Lerp(avrgAcc, acc, avrgTime * Time.deltaTime);
         acc -= avrgAcc;
-        int _directionCount = 0;
-        if (acc.y > peakLevel)        {            _directionCount = 1;        }
-        if (acc.y < -peakLevel)       {            _directionCount = -1;       }
+        int spikeDirection = 0;
+        if (acc.y > peakLevel)        {            spikeDirection = 1;        }
+        if (acc.y < -peakLevel)       {            spikeDirection = -1;       }
 
-        if (avrgAcc.y <= 0 && _directionCount == -1)        {
+        if (avrgAcc.y <= 0 && spikeDirection == -1)        {
             return true;
             }
-        if (avrgAcc.y > 0 && _directionCount == 1)        {       
+        if (avrgAcc.y > 0 && spikeDirection == 1)        {       
             return true;
             }
         return false;

@@ -61,11 +61,11 @@ public class LevelSpawn : MonoBehaviour {
 		for (int i = 0; i < kolkoX; i++) {
 			// sp is not cleared between draws, so with kolkoX above 1 presets already listed get
 			// extra weight. If every preset is still waiting, the one closest to ready is drawn.
-			foreach(level all in list)
+			foreach(level entry in list)
 			{
-				if(all.Delay<=0)
+				if(entry.Delay<=0)
 				{
-					sp.Add(all.preset);
+					sp.Add(entry.preset);
 				}
 			}
 			if(sp.Count == 0)
@@ -101,9 +101,9 @@ public class LevelSpawn : MonoBehaviour {
 			// The next section starts above this one at x = 0; a section of height 10 placed at y
 			// = 20 moves the point to y = 30.
 			LastPoint = new Vector2(0,LastPoint.y + Spawnuty.GetComponent<LastPoint>().Level_Hight);
-			foreach (level all in list)
+			foreach (level entry in list)
 			{
-				all.Delay--;
+				entry.Delay--;
 			}
 			// Only the chosen preset's wait is reset, so it sits out the next Wait draws from this
 			// list; the others count down by one each draw.

@@ -246,13 +246,13 @@ public class ModifierManager : Singleton<ModifierManager>
     {
         if (Singleton<GameManager>.I.ActiveTool == toolr.sword || Singleton<GameManager>.I.ActiveTool == toolr.bow)
         {
-            int head = PlayerPrefs.GetInt(ActieveHead.ToString(), 0);
-            PlayerPrefs.SetInt(ActieveHead.ToString(), head + 1);
+            int count = PlayerPrefs.GetInt(ActieveHead.ToString(), 0);
+            PlayerPrefs.SetInt(ActieveHead.ToString(), count + 1);
         }
         else
         {
-            int block = PlayerPrefs.GetInt(ActieveBlock.ToString(), 0);
-            PlayerPrefs.SetInt(ActieveBlock.ToString(), block + 1);
+            int count = PlayerPrefs.GetInt(ActieveBlock.ToString(), 0);
+            PlayerPrefs.SetInt(ActieveBlock.ToString(), count + 1);
         }
     }
 
@@ -261,14 +261,14 @@ public class ModifierManager : Singleton<ModifierManager>
     {
         // Integer division: a 1921 px screen moves the panel by 960.
         float screenOffset = Screen.height / 2;
-        RectTransform boolToRot = ModifierUI.GetChild(0).GetChild(0).GetComponent<RectTransform>();
+        RectTransform arrow = ModifierUI.GetChild(0).GetChild(0).GetComponent<RectTransform>();
 
         if (dir == ModifierState.down)
         {
             modifierState = ModifierState.down;
             iTween.MoveBy(ModifierUI.gameObject, iTween.Hash("y", -screenOffset, "space", Space.World,
                 "time", ModifierUIMS, "easetype", iTween.EaseType.easeOutBack));
-            boolToRot.localScale = new Vector3(1, 1, 1);
+            arrow.localScale = new Vector3(1, 1, 1);
         }
         else if (dir == ModifierState.up)
         {
@@ -276,7 +276,7 @@ public class ModifierManager : Singleton<ModifierManager>
             iTween.MoveBy(ModifierUI.gameObject, iTween.Hash("y", screenOffset, "space", Space.World,
                 "time", ModifierUIMS, "easetype", iTween.EaseType.easeOutBack));
             // A y scale of -1 flips the arrow child for the open state.
-            boolToRot.localScale = new Vector3(1, -1, 1);
+            arrow.localScale = new Vector3(1, -1, 1);
         }
     }
 
@@ -434,10 +434,10 @@ public class ModifierManager : Singleton<ModifierManager>
     /// and the indexing throw. With duplicate names the first one found is used. The field is set
     /// and also returned.
     /// </summary>
-    ToolSpriteData CreateTexturePack(string patch)
+    ToolSpriteData CreateTexturePack(string path)
     {
         ToolSpriteData = new ToolSpriteData { ToolSprites = new List<Sprite>(), BowSprites = new List<Sprite>() };
-        var allSprites = Resources.LoadAll<Sprite>(patch);
+        var allSprites = Resources.LoadAll<Sprite>(path);
         string[] names = new string[allSprites.Length];
         for (int i = 0; i < names.Length; i++)
         {

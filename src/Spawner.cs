@@ -47,19 +47,19 @@ public class Spawner : MonoBehaviour
         bool apple = false;
         for (int i = 0; i < NumerOfPlatforms; i++)
         {
-            Transform platfromTransform;
+            Transform platformTransform;
             // After the first apple platform, the apple flag stays set and no more apple platforms
             // are made in this batch.
             if (apple == false && Random.Range(0, 100) < SancaNaSpawnJablka)
             {
-                platfromTransform = platformSpawnPool.Spawn(PlatformsJablkom);
-                platfromTransform.position = new Vector3(RanX, RanY);
+                platformTransform = platformSpawnPool.Spawn(PlatformsJablkom);
+                platformTransform.position = new Vector3(RanX, RanY);
                 apple = true; // aby iba 1 na level
             }
             else
             {
-                platfromTransform = platformSpawnPool.Spawn(Platform);
-                platfromTransform.position = new Vector3(RanX, RanY);
+                platformTransform = platformSpawnPool.Spawn(Platform);
+                platformTransform.position = new Vector3(RanX, RanY);
             }
             // Example: difficulty 2 adds 2 to 2.6 units per platform, so 10 platforms rise 20 to
             // 26 units.

@@ -129,16 +129,16 @@ public class apple : MonoBehaviour
     {
         // A separate object plays the sound so it survives the apple being disabled, and it is
         // destroyed after four seconds.
-        GameObject audioSource = new GameObject("Sound Apple");
-        audioSource.transform.position = gameObject.transform.position;
-        audioSource.AddComponent<AudioSource>();
-        AudioSource source = audioSource.GetComponent<AudioSource>();
+        GameObject soundObject = new GameObject("Sound Apple");
+        soundObject.transform.position = gameObject.transform.position;
+        soundObject.AddComponent<AudioSource>();
+        AudioSource source = soundObject.GetComponent<AudioSource>();
         source.Stop();
         source.clip = animscript.AppleSounds[Random.Range(0, animscript.AppleSounds.Length)];
         if (source.volume != animscript.Avolume)
             source.volume = animscript.Avolume;
         source.Play();
-        Destroy(audioSource, 4.0f);
+        Destroy(soundObject, 4.0f);
     }
 
     void OnDrawGizmosSelected()

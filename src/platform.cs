@@ -40,15 +40,15 @@ public class platform : MonoBehaviour {
 		if (YellowColorReached == false && myRenderer!=null) {
 			// Tint goes from white to yellow as Score*14 goes from 0 to YellowHeigh; Lerp clamps,
 			// so at 2500 it is halfway.
-			float Scorr = LevelSpawn.Score * 14 / YellowHeigh;
-			myRenderer.color = Color.Lerp (Color.white, YelowColor, Scorr);
-			if (Scorr >= 1f) {
+			float yellowBlend = LevelSpawn.Score * 14 / YellowHeigh;
+			myRenderer.color = Color.Lerp (Color.white, YelowColor, yellowBlend);
+			if (yellowBlend >= 1f) {
 				YellowColorReached = true;
 			}
 		} else if (myRenderer != null && (LevelSpawn.Score * 14) > YellowHeigh + YellowHeigh/30f) {
 			// From yellow at YellowHeigh to blue at BlueHeigh.
-			float Score = (LevelSpawn.Score * 14 - YellowHeigh) / (BlueHeigh - YellowHeigh);
-			myRenderer.color = Color.Lerp (YelowColor, BlueColor, Score);
+			float blueBlend = (LevelSpawn.Score * 14 - YellowHeigh) / (BlueHeigh - YellowHeigh);
+			myRenderer.color = Color.Lerp (YelowColor, BlueColor, blueBlend);
 		}
 	}
 
